@@ -1,0 +1,1461 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Net;
+using System.IO;
+using System.Threading;
+
+
+namespace ZeroItaTV.Threadx
+{
+    /// <summary>
+    /// Downloads a channel's daily schedule and turns it into "start - end : title" entries. All
+    /// methods share state through fields (mode, current URL, current channel, result lists), so
+    /// calls on one instance must run one at a time. urlpal and canaleguardare must be set before
+    /// each fetch.
+    /// </summary>
+    class ThreadSimileAltriCanali
+    {
+        Form1 mio;
+        Opzioni mio2;
+        /// <summary>
+        /// zz selects the mode. At 1, each fetch method clears listaparziale, stores bare "start -
+        /// end : title" entries and adds a now/next block through trovaora. Any other value appends
+        /// the entries of every channel to listaparziale, each prefixed by the channel name and
+        /// three spaces, and skips trovaora. vaiemostraprogrammitv2 sets it to 2, and nothing shown
+        /// sets it back.
+        /// </summary>
+        int zz = 1;
+        string urlpal = "";
+        string canaleguardare = "";
+        bool rec = true;
+        List<string> listaparziale = new List<string>();
+        List<string> listarisultatiperora = new List<string>();
+        /// <summary>
+        /// This list is filled by leggimionvc two lines at a time: a line naming a channel, then
+        /// its companion line. The recording step reads the line that follows the matched one.
+        /// </summary>
+        IList<string> listalettac = new List<string>();
+
+        public ThreadSimileAltriCanali(Form1 m)
+        {
+            mio = m;
+        }
+
+        public ThreadSimileAltriCanali(Form1 m, Opzioni m2) 
+        {
+            mio = m;
+            mio2 = m2;
+        }
+
+
+        /// <summary>
+        /// Requests one page per weekday, with id 1 for Monday through 7 for Sunday, so Wednesday
+        /// requests id=3. DayOfWeek.ToString returns the English enum name whatever the UI culture,
+        /// so these substring tests work on any system.
+        /// </summary>
+        public void vaiprimocanale() 
+        {
+            try
+            {
+                Stream SourceStream = null;
+                WebRequest objWebRequest;
+                WebResponse objWebResponse;
+                StreamReader SourceReader;
+
+                bool canprem = false;
+
+
+                string add = "http://www.primocanale.it/palinsesto.php?id=";
+                DateTime ww = DateTime.Now;
+                if (ww.Day != DateTime.Now.Day)
+                {
+                    canprem = true;
+                }
+                int giornop = 0;
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("sund") >= 0)
+                {
+                    giornop = 7;
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("mond") >= 0)
+                {
+                    giornop = 1;
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("tues") >= 0)
+                {
+                    giornop = 2;
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("wednes") >= 0)
+                {
+                    giornop = 3;
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("frida") >= 0)
+                {
+                    giornop = 5;
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("satur") >= 0)
+                {
+                    giornop = 6;
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("thurs") >= 0)
+                {
+                    giornop = 4;
+                }
+                add += giornop.ToString();
+                objWebRequest = System.Net.WebRequest.Create(add);
+                objWebResponse = objWebRequest.GetResponse();
+                SourceStream = objWebResponse.GetResponseStream();
+                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                string sOut = SourceReader.ReadToEnd();
+                SourceReader.Close();
+                SourceStream.Close();
+                // In mode 1 the list holds only this channel. In mode 2 these entries are appended
+                // after those of earlier channels.
+                if (zz == 1) listaparziale.Clear();
+
+                string ff = sOut;
+                string orar, progra, ora2, stringa;
+
+                // Each grey span opens a row: its text is the start time, and the text of the next
+                // tag is the title. The +1 moves past the marker so the next search finds the
+                // following row.
+                while (sOut.IndexOf("<span style=\"background-color:#dedede;color:black;\">") >= 0)
+                {
+                    sOut = sOut.Substring(sOut.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
+                    sOut = sOut.Substring(sOut.IndexOf(">") + 1);
+                    orar = sOut.Substring(0, sOut.IndexOf("<"));
+                    sOut = sOut.Substring(sOut.IndexOf(">") + 1);
+                    progra = sOut.Substring(0, sOut.IndexOf("<"));
+                    // A row ends where the next row starts. The last row has no next row and ends
+                    // at 6:00.
+                    ora2 = "6:00";
+                    if (sOut.IndexOf("<span style=\"background-color:#dedede;color:black;\">") >= 0)
+                    {
+                        stringa = sOut;
+                        stringa = stringa.Substring(stringa.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
+                        stringa = stringa.Substring(stringa.IndexOf(">") + 1);
+                        ora2 = stringa.Substring(0, stringa.IndexOf("<"));
+                    }
+                    if (zz == 1) listaparziale.Add(orar + " - " + ora2 + " : " + progra);
+                    else listaparziale.Add(canaleguardare + "   " + orar + " - " + ora2 + " : " + progra);
+                }
+                if (zz == 1) trovaora();
+            }
+            catch
+            {
+                //problemi
+            }
+        }
+
+
+        /// <summary>
+        /// The weekday picks a file name. In this parser progra holds the start time and ora2 holds
+        /// the title.
+        /// </summary>
+        public void vairetesoleroma() 
+        {
+            try
+            {
+                Stream SourceStream = null;
+                WebRequest objWebRequest;
+                WebResponse objWebResponse;
+                StreamReader SourceReader;
+
+                bool canprem = false;
+
+
+                string add = "http://www.retesole.it/PALINSESTO_ROMA/";
+                DateTime ww = DateTime.Now;
+                if (ww.Day != DateTime.Now.Day)
+                {
+                    canprem = true;
+                }
+                string giornop = "";
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("sund") >= 0)
+                {
+                    giornop = "domenica_Roma.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("mond") >= 0)
+                {
+                    giornop = "lunedi_Roma.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("tues") >= 0)
+                {
+                    giornop = "martedi_Roma.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("wednes") >= 0)
+                {
+                    giornop = "mercoledi_Roma.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("frida") >= 0)
+                {
+                    giornop = "venerdi_Roma.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("satur") >= 0)
+                {
+                    giornop = "sabato_Roma.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("thurs") >= 0)
+                {
+                    giornop = "giovedi_Roma.htm";
+                }
+                add += giornop.ToString();
+                objWebRequest = System.Net.WebRequest.Create(add);
+                objWebResponse = objWebRequest.GetResponse();
+                SourceStream = objWebResponse.GetResponseStream();
+                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                string sOut = SourceReader.ReadToEnd();
+                SourceReader.Close();
+                SourceStream.Close();
+                if (zz == 1) listaparziale.Clear();
+
+                string ff = sOut;
+                // Parsing is limited to the first table whose tag starts with border="0, up to its
+                // closing tag. The two skips pass the header cells before the first row. If a
+                // marker is missing, Substring throws and the catch drops the whole channel, so
+                // nothing is added to listarisultatiperora.
+                sOut = sOut.Substring(sOut.IndexOf("<table border=\"0"));
+                sOut = sOut.Substring(0, sOut.IndexOf("</table>"));
+                sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
+                sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
+                string orar, progra, ora2, stringa;
+                string ckpc, a4;
+
+                while (sOut.IndexOf("</tr>") >= 0)
+                {
+                    sOut = sOut.Substring(sOut.IndexOf("<tr>") + 1);
+                    orar = sOut.Substring(0, sOut.IndexOf("</tr>"));
+                    sOut = sOut.Substring(sOut.IndexOf("</tr>") + 1);
+                    orar = orar.Substring(orar.IndexOf("<font face") + 1);
+                    progra = "";
+                    // Text fragments are joined until they reach three characters, so a time split
+                    // across tags, such as "21" then ".30", is read as one value.
+                    while (progra.Length < 3)
+                    {
+                        orar = orar.Substring(orar.IndexOf(">") + 1);
+                        progra += orar.Substring(0, orar.IndexOf("<"));
+                    }
+                    orar = orar.Substring(orar.IndexOf("<font face"));
+                    ora2 = "";
+                    // Whitespace-only text between tags is discarded. Line breaks and tabs are
+                    // stripped, and a run of four spaces resets the value, so the loop moves tag
+                    // by tag until it finds a title of three or more characters.
+                    while (ora2.Length < 3)
+                    {
+                        orar = orar.Substring(orar.IndexOf(">") + 1);
+                        ora2 = orar.Substring(0, orar.IndexOf("<"));
+                        ora2 = ora2.Replace("\r", "");
+                        ora2 = ora2.Replace("\n", "");
+                        ora2 = ora2.Replace("\t", "");
+                        if (ora2.IndexOf("    ") >= 0) ora2 = "";
+                    }
+                    // This is the end time for the last row, when no further row exists.
+                    stringa = "7:00";
+                    if (sOut.IndexOf("<tr>") >= 0)
+                    {
+                        ckpc = sOut;
+                        ckpc = ckpc.Substring(ckpc.IndexOf("<tr>") + 1);
+                        ckpc = ckpc.Substring(ckpc.IndexOf("<font face") + 1);
+                        a4 = "";
+                        while (a4.Length < 3)
+                        {
+                            ckpc = ckpc.Substring(ckpc.IndexOf(">") + 1);
+                            a4 += ckpc.Substring(0, ckpc.IndexOf("<"));
+                        }
+                        stringa = a4;
+                    }
+                    // Times are normalised: "21.30" becomes "21:30", "9" becomes "9:00" and "21."
+                    // becomes "21:00".
+                    progra = progra.Replace(".", ":");
+                    stringa = stringa.Replace(".", ":");
+                    progra = progra.Replace(" ", "");
+                    stringa = stringa.Replace(" ", "");
+                    if (progra.IndexOf(":") < 0) progra += ":00";
+                    if (progra.IndexOf(":") < 0) progra += ":00";
+                    if (stringa.IndexOf(":") < 0) stringa += ":00";
+                    string fgz = progra.Substring(progra.IndexOf(":") + 1);
+                    if (fgz.Length < 1) progra += "00";
+                    fgz = stringa.Substring(stringa.IndexOf(":") + 1);
+                    if (fgz.Length < 1) stringa += "00";
+                    // An hour of 24 is rewritten as 00, so 24:15 becomes 00:15, which trovaora
+                    // then treats as after midnight.
+                    fgz = progra.Substring(0, progra.IndexOf(":"));
+                    if (fgz == "24") progra = progra.Replace("24:", "00:");
+                    fgz = stringa.Substring(0, stringa.IndexOf(":"));
+                    if (fgz == "24") stringa = stringa.Replace("24:", "00:");
+                    if (zz == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
+                    else listaparziale.Add(canaleguardare + "   " + progra + " - " + stringa + " : " + ora2);
+                }
+                if (zz == 1) trovaora();
+            }
+            catch
+            {
+                //problemi
+            }
+        }
+
+        /// <summary>
+        /// Works like the Roma parser, but it skips only one header cell and leaves an hour of 24
+        /// unchanged.
+        /// </summary>
+        public void vairetesoleumbria()
+        {
+            try
+            {
+                Stream SourceStream = null;
+                WebRequest objWebRequest;
+                WebResponse objWebResponse;
+                StreamReader SourceReader;
+                bool canprem = false;
+                string add = "http://www.retesole.it/PALINSESTO_PERUGIA/";
+                DateTime ww = DateTime.Now;
+                if (ww.Day != DateTime.Now.Day)
+                {
+                    canprem = true;
+                }
+                string giornop = "";
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("sund") >= 0)
+                {
+                    giornop = "domenica_Perugia.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("mond") >= 0)
+                {
+                    giornop = "lunedi_Perugia.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("tues") >= 0)
+                {
+                    giornop = "martedi_Perugia.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("wednes") >= 0)
+                {
+                    giornop = "mercoledi_Perugia.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("frida") >= 0)
+                {
+                    giornop = "venerdi_Perugia.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("satur") >= 0)
+                {
+                    giornop = "sabato_Perugia.htm";
+                }
+                if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("thurs") >= 0)
+                {
+                    giornop = "giovedi_Perugia.htm";
+                }
+                add += giornop.ToString();
+                objWebRequest = System.Net.WebRequest.Create(add);
+                objWebResponse = objWebRequest.GetResponse();
+                SourceStream = objWebResponse.GetResponseStream();
+                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                string sOut= SourceReader.ReadToEnd();
+                SourceReader.Close();
+                SourceStream.Close();
+                if (zz == 1) listaparziale.Clear();
+                string ff = sOut;
+                sOut = sOut.Substring(sOut.IndexOf("<table border=\"0"));
+                sOut = sOut.Substring(0, sOut.IndexOf("</table>"));
+                sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
+                string orar, progra, ora2, stringa;
+                string ckpc,a4;
+                while (sOut.IndexOf("</tr>") >= 0)
+                {
+                    sOut = sOut.Substring(sOut.IndexOf("<tr>") + 1);
+                    orar = sOut.Substring(0, sOut.IndexOf("</tr>"));
+                    sOut = sOut.Substring(sOut.IndexOf("</tr>") + 1);
+                    orar = orar.Substring(orar.IndexOf("<font face") + 1);
+                    progra = "";
+                    while (progra.Length < 3)
+                    {
+                        orar = orar.Substring(orar.IndexOf(">") + 1);
+                        progra += orar.Substring(0, orar.IndexOf("<"));
+                    }
+                    orar = orar.Substring(orar.IndexOf("<font face"));
+                    ora2 = "";
+                    while (ora2.Length < 3)
+                    {
+                        orar = orar.Substring(orar.IndexOf(">") + 1);
+                        ora2 = orar.Substring(0, orar.IndexOf("<"));
+                        ora2 = ora2.Replace("\r", "");
+                        ora2 = ora2.Replace("\n", "");
+                        ora2 = ora2.Replace("\t", "");
+                        if (ora2.IndexOf("    ") >= 0) ora2 = "";
+                    }
+                    stringa = "7:00";
+                    if (sOut.IndexOf("<tr>") >= 0)
+                    {
+                        ckpc = sOut;
+                        ckpc = ckpc.Substring(ckpc.IndexOf("<tr>") + 1);
+                        ckpc = ckpc.Substring(ckpc.IndexOf("<font face") + 1);
+                        a4 = "";
+                        while (a4.Length < 3)
+                        {
+                            ckpc = ckpc.Substring(ckpc.IndexOf(">") + 1);
+                            a4 += ckpc.Substring(0, ckpc.IndexOf("<"));
+                        }
+                        stringa = a4;
+                    }
+                    progra = progra.Replace(".", ":");
+                    stringa = stringa.Replace(".", ":");
+                    progra = progra.Replace(" ", "");
+                    stringa = stringa.Replace(" ", "");
+                    if (progra.IndexOf(":") < 0) progra += ":00";
+                    if (progra.IndexOf(":") < 0) progra += ":00";
+                    if (stringa.IndexOf(":") < 0) stringa += ":00";
+                    string fgz = progra.Substring(progra.IndexOf(":") + 1);
+                    if (fgz.Length < 1) progra += "00";
+                    fgz = stringa.Substring(stringa.IndexOf(":") + 1);
+                    if (fgz.Length < 1) stringa += "00";
+                    if (zz == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
+                    else listaparziale.Add(canaleguardare + "   " + progra + " - " + stringa + " : " + ora2);
+                }
+                if (zz == 1) trovaora();
+            }
+            catch
+            {
+                //problemi
+            }
+        }
+
+        /// <summary>
+        /// Finds the entry airing now. listaparziale must hold bare mode-1 entries in broadcast
+        /// order, starting in the morning and ending with the after-midnight shows. The channel's
+        /// block is appended to listarisultatiperora.
+        /// </summary>
+        public void trovaora()
+        {
+            try
+            {
+                int x2 = 0;
+                foreach (object xc in listaparziale)
+                {
+                    string ckpc = xc.ToString();
+                    string curcur = ckpc.Substring(0, ckpc.IndexOf("-")-1).Replace(".", ":");
+                    // If a start isn't H:MM, int.Parse throws and the catch adds nothing for this
+                    // channel.
+                    int ore = int.Parse(curcur.Substring(0, curcur.IndexOf(":")));
+                    int minu = int.Parse(curcur.Substring(curcur.IndexOf(":") + 1));
+                    DateTime mydate = DateTime.Now;
+                    // Hours below 5 count as after midnight, at the end of the broadcast day. At
+                    // 21:10, with starts 06:00, 20:30, 21:00, 21:40, the loop breaks at 21:40 with
+                    // x2 = 3. At 02:00, with starts 20:00, 23:00, 01:00, 02:30, the evening
+                    // entries are passed over and the loop breaks at 02:30 with x2 = 3. During the
+                    // day, the first after-midnight entry stops the scan.
+                    if (ore < 5 || mydate.Hour >= 5)
+                    {
+                        if (ore < 5 && mydate.Hour >= 5)
+                        {
+                            break;
+                        }
+                        if (mydate.Hour == ore)
+                        {
+                            if (mydate.Minute < minu)
+                            {
+                                break;
+                            }
+                        }
+                        else
+                        {
+                            if (mydate.Hour < ore)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    x2++;
+                }
+                // This steps back from the first entry that hasn't started yet to the last one
+                // that has: index 2 in both examples above, which is 21:00 and 01:00. If nothing
+                // breaks, x2 equals Count and this lands on the last entry.
+                if (x2 > 0) x2--;
+                // Each block is a header, the current entry, up to two following entries and a
+                // blank line. With an empty list the header is added and the indexing below
+                // throws, so the block ends after the header.
+                listarisultatiperora.Add("*** "+canaleguardare+" ***");
+                listarisultatiperora.Add(canaleguardare+"   PROGRAMMA ATTUALE --> " + listaparziale[x2]);
+                if (x2 + 1 < listaparziale.Count)
+                {
+                    listarisultatiperora.Add(canaleguardare + "   A SEGUIRE --> " + listaparziale[x2 + 1]);
+                    if (x2 + 2 < listaparziale.Count)
+                    {
+                        listarisultatiperora.Add(canaleguardare + "   A SEGUIRE --> " + listaparziale[x2 + 2]);
+                    }
+                }
+                listarisultatiperora.Add("");
+            }
+            catch
+            {
+                //problemi
+            }
+        }
+
+        /// <summary>
+        /// Fetches and parses the page at urlpal for canaleguardare. The raw HTML is cached in one
+        /// file per channel.
+        /// </summary>
+        public void vaitutti()
+        {
+            try
+            {
+                DateTime mydate = DateTime.Now;
+                string quup = "";
+                bool cpor = false;
+                // Before 5:00 the broadcast day is still yesterday's, so yesterday's page is
+                // requested with ?g= followed by a two-digit day, a two-digit month and the year.
+                // Day 2, month 3 gives ?g=0203 followed by the year.
+                if (mydate.Hour < 5)
+                {
+                    string gg1 = mydate.AddDays(-1).Day.ToString();
+                    string mm1 = mydate.AddDays(-1).Month.ToString();
+                    if (mydate.AddDays(-1).Day < 10) gg1 = "0" + gg1;
+                    if (mydate.AddDays(-1).Month < 10) mm1 = "0" + mm1;
+                    quup = "?g=" + gg1 + mm1 + mydate.Year.ToString();
+                    cpor = true;
+                }
+                // The cache file lives in the user's internet cache folder and is named after the
+                // channel, with spaces turned into underscores and apostrophes removed: "Rete 4"
+                // becomes "Rete_4". Its first line is the day of the month it was written on, and
+                // the rest is the unparsed page.
+                string chiuy = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+                string lw = canaleguardare.Replace(" ", "_");
+                lw = lw.Replace("'", "");
+                string he = "";
+                bool leg3 = true;
+                if (System.IO.File.Exists(chiuy + "\\" + lw))
+                {
+                    StreamReader srr = new StreamReader(chiuy + "\\" + lw);
+                    string r1 = srr.ReadLine();
+                    string day = System.DateTime.Now.Day.ToString();
+                    // A cached page is reused only when its first line equals today's day number
+                    // and the hour is 7 or later. In every other case the file is deleted and the
+                    // page is downloaded again.
+                    if (r1 == day)
+                    {
+                        if (System.DateTime.Now.Hour > 6) leg3 = false;
+                    }
+                    //preleggere
+                    if (!leg3)
+                    {
+                        he = srr.ReadToEnd();
+                    }
+                    srr.Close();
+                    if (leg3)
+                    {
+                        System.IO.File.Delete(chiuy + "\\" + lw);
+                    }
+                }
+                Stream SourceStream = null;
+                WebRequest objWebRequest;
+                WebResponse objWebResponse;
+                StreamReader SourceReader;
+                string sOut = he;
+                
+                if (leg3)
+                {
+                    SourceStream = null;
+                    sOut = "";
+                    string dolz = "";
+                    dolz = urlpal + quup;
+                    objWebRequest = System.Net.WebRequest.Create(dolz);
+                    objWebResponse = objWebRequest.GetResponse();
+                    SourceStream = objWebResponse.GetResponseStream();
+                    SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                    sOut = SourceReader.ReadToEnd();
+                    SourceReader.Close();
+                    SourceStream.Close();
+                }
+                string ff = sOut;
+                string gg = sOut;
+                string orar = "";
+                string progra = "";
+                string progra2 = "";
+                string ora1 = "";
+                if (zz == 1) listaparziale.Clear();
+                // Each time cell begins with this td marker, and each iteration consumes two
+                // cells. Moving 2 characters past the marker makes the next search find the
+                // following cell. ff is cut at the next marker so that the title search stays
+                // inside the current row.
+                while (sOut.IndexOf("<td style=\"width:5%;\">") >= 0)
+                {
+                    sOut = sOut.Substring(sOut.IndexOf("<td style=\"width:5%;\">") + 2);
+                    ff = sOut;
+                    if (ff.IndexOf("<td style=\"width:5%;\">") >= 0)
+                    {
+                        ff = ff.Substring(0, ff.IndexOf("<td style=\"width:5%;\">"));
+                    }
+                    ff = ff.Substring(ff.IndexOf(">") + 1);
+                    orar = ff.Substring(0, ff.IndexOf("<"));
+                    orar = orar.Replace(",", ":");
+                    // Each entry needs the next cell's start as its end, so each title is held
+                    // until the following cell is read. The first cell of an iteration closes the
+                    // previous iteration's second cell, and the second cell closes the first. The
+                    // last time cell on the page is never emitted, because no later start exists
+                    // to close it.
+                    if (ora1 != "")
+                    {
+                        if (zz == 1) listaparziale.Add(ora1 + " - " + orar + " : " + progra);
+                        else listaparziale.Add(canaleguardare + "   " + ora1 + " - " + orar + " : " + progra);
+                    }
+                    // A title is either inside a linktabella link, after its bold tag, or inside
+                    // the second letter-spacing span. &quot; is turned back into a double quote.
+                    if (ff.IndexOf("<a class=\"linktabella\" style=\"font-size:100%;") >= 0)
+                    {
+                        ff = ff.Substring(ff.IndexOf("<a class=\"linktabella\" style=\"font-size:100%;") + 7);
+                        ff = ff.Substring(ff.IndexOf("b>") + 2);
+                    }
+                    else
+                    {
+                        ff = ff.Substring(ff.IndexOf("<span style=\"letter-spacing: 1px;\">") + 7);
+                        ff = ff.Substring(ff.IndexOf("<span style=\"letter-spacing: 1px;\">") + 7);
+                        ff = ff.Substring(ff.IndexOf(">") + 1);
+                    }
+                    progra2 = ff.Substring(0, ff.IndexOf("<"));
+                    progra2 = progra2.Replace("&quot;", "\"");
+                    if (sOut.IndexOf("<td style=\"width:5%;\">") >= 0)
+                    {
+                        sOut = sOut.Substring(sOut.IndexOf("<td style=\"width:5%;\">") + 2);
+                        ff = sOut;
+                        if (ff.IndexOf("<td style=\"width:5%;\">") >= 0)
+                        {
+                            ff = ff.Substring(0, ff.IndexOf("<td style=\"width:5%;\">"));
+                        }
+                        ff = ff.Substring(ff.IndexOf(">") + 1);
+                        ora1 = ff.Substring(0, ff.IndexOf("<"));
+                        ora1 = ora1.Replace(",", ":");
+                        if (ff.IndexOf("<a class=\"linktabella\" style=\"font-size:100%;") >= 0)
+                        {
+                            ff = ff.Substring(ff.IndexOf("<a class=\"linktabella\" style=\"font-size:100%;") + 7);
+                            ff = ff.Substring(ff.IndexOf("b>") + 2);
+                        }
+                        else
+                        {
+                            ff = ff.Substring(ff.IndexOf("<span style=\"letter-spacing: 1px;\">") + 7);
+                            ff = ff.Substring(ff.IndexOf("<span style=\"letter-spacing: 1px;\">") + 7);
+                            ff = ff.Substring(ff.IndexOf(">") + 1);
+                        }
+                        progra = ff.Substring(0, ff.IndexOf("<"));
+                        progra = progra.Replace("&quot;", "\"");
+                        if (zz == 1) listaparziale.Add(orar + " - " + ora1 + " : " + progra2);
+                        else listaparziale.Add(canaleguardare + "   " + orar + " - " + ora1 + " : " + progra2);
+                    }
+                }
+                if (zz == 1) trovaora();
+                // The cache is written only when no file exists, meaning after a fresh download,
+                // with today's day number and the unparsed page. A failed download or parse throws
+                // before this point, so nothing is cached.
+                if (!System.IO.File.Exists(chiuy + "\\" + lw))
+                {
+                    StreamWriter sr2 = new StreamWriter(chiuy + "\\" + lw);
+                    string r2 = System.DateTime.Now.Day.ToString();
+                    sr2.WriteLine(r2);
+                    sr2.Write(gg);
+                    sr2.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                //problemi
+            }
+        }
+
+        /// <summary>
+        /// An on-demand run over 28 channels in mode 2. It gathers every entry of every channel
+        /// into listaparziale, keeps those matching the keywords in extraspecialtv and shows them
+        /// in one dialog.
+        /// </summary>
+        public void vaiemostraprogrammitv2()
+        {
+            try 
+            {
+                zz = 2;
+                try
+                {
+
+                    int numRec = 28;
+                    // Every progress-bar access is wrapped, so a failure there never stops the
+                    // downloads.
+                    try
+                    {
+                        mio.managecan.progressBar3.Visible = true;
+                        mio.managecan.progressBar3.Maximum = numRec;
+                        mio.managecan.progressBar3.Value = 0;
+                    }
+                    catch
+                    {
+                    }
+                    listarisultatiperora.Clear();
+                    for (int iv = 0; iv < numRec; iv++)
+                    {
+                        try
+                        {
+                            mio.managecan.progressBar3.PerformStep();
+                        }
+                        catch
+                        {
+                        }
+                        switch (iv)
+                        {
+                            case 0:
+                                urlpal = "http://www.mymovies.it/tv/raiuno/";
+                                canaleguardare = "Rai 1";
+                                vaitutti();
+                                break;
+                            case 1:
+                                urlpal = "http://www.mymovies.it/tv/raidue/";
+                                canaleguardare = "Rai 2";
+                                vaitutti();
+                                break;
+                            case 2:
+                                urlpal = "http://www.mymovies.it/tv/raitre/";
+                                canaleguardare = "Rai 3";
+                                vaitutti();
+                                break;
+                            case 3:
+                                urlpal = "http://www.mymovies.it/tv/rete4/";
+                                canaleguardare = "Rete 4";
+                                vaitutti();
+                                break;
+                            case 4:
+                                urlpal = "http://www.mymovies.it/tv/canale5/";
+                                canaleguardare = "Canale 5";
+                                vaitutti();
+                                break;
+                            case 5:
+                                urlpal = "http://www.mymovies.it/tv/italia1/";
+                                canaleguardare = "Italia 1";
+                                vaitutti();
+                                break;
+                            case 6:
+                                urlpal = "http://www.mymovies.it/tv/raisatcinema/";
+                                canaleguardare = "Rai Cinema";
+                                vaitutti();
+                                break;
+                            case 7:
+                                urlpal = "http://www.mymovies.it/tv/cielo/";
+                                canaleguardare = "Cielo";
+                                vaitutti();
+                                break;
+                            case 8:
+                                urlpal = "http://www.mymovies.it/tv/rai4/";
+                                canaleguardare = "Rai 4";
+                                vaitutti();
+                                break;
+                            case 9:
+                                urlpal = "http://www.mymovies.it/tv/raisatpremium/";
+                                canaleguardare = "RaiSat Premium";
+                                vaitutti();
+                                break;
+                            case 10:
+                                urlpal = "http://www.mymovies.it/tv/raisatextra/";
+                                canaleguardare = "Rai Sat Extra";
+                                vaitutti();
+                                break;
+                            case 11:
+                                urlpal = "http://www.mymovies.it/tv/raisatyoyo/";
+                                canaleguardare = "Rai Sat YoYo";
+                                vaitutti();
+                                break;
+                            case 12:
+                                urlpal = "http://www.mymovies.it/tv/raigulp/";
+                                canaleguardare = "Rai Gulp";
+                                vaitutti();
+                                break;
+                            case 13:
+                                urlpal = "http://www.mymovies.it/tv/raisport1/";
+                                canaleguardare = "Rai Sport";
+                                vaitutti();
+                                break;
+                            case 14:
+                                urlpal = "http://www.mymovies.it/tv/eurosport/";
+                                canaleguardare = "Euro Sport";
+                                vaitutti();
+                                break;
+                            case 15:
+                                urlpal = "http://www.mymovies.it/tv/sportitalia/";
+                                canaleguardare = "Sport Italia";
+                                vaitutti();
+                                break;
+                            case 16:
+                                urlpal = "http://www.mymovies.it/tv/raiscuola/";
+                                canaleguardare = "Rai Scuola";
+                                vaitutti();
+                                break;
+                            case 17:
+                                urlpal = "http://www.mymovies.it/tv/raistoria/";
+                                canaleguardare = "Rai Storia";
+                                vaitutti();
+                                break;
+                            case 18:
+                                urlpal = "http://www.mymovies.it/tv/la7/";
+                                canaleguardare = "La 7";
+                                vaitutti();
+                                break;
+                            case 19:
+                                urlpal = "http://www.mymovies.it/tv/7gold/";
+                                canaleguardare = "7 Gold";
+                                vaitutti();
+                                break;
+                            case 20:
+                                urlpal = "http://www.mymovies.it/tv/deejaytv/";
+                                canaleguardare = "Deejay TV";
+                                vaitutti();
+                                break;
+                            case 21:
+                                urlpal = "http://www.mymovies.it/tv/odeon/";
+                                canaleguardare = "Odeon TV";
+                                vaitutti();
+                                break;
+                            case 22:
+                                urlpal = "http://www.mymovies.it/tv/sat2000/";
+                                canaleguardare = "TV 2000";
+                                vaitutti();
+                                break;
+                            // The three regional methods build their own URLs and don't read
+                            // urlpal.
+                            case 23:
+                                urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                canaleguardare = "Primo Canale";
+                                vaiprimocanale();
+                                break;
+                            case 24:
+                                urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                canaleguardare = "ReteSole";
+                                vairetesoleumbria();
+                                break;
+                            case 25:
+                                urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                canaleguardare = "Rete Sole Roma";
+                                vairetesoleroma();
+                                break;
+                            case 26:
+                                urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                canaleguardare = "Rai News 24";
+                                vaitutti();
+                                break;
+                            case 27:
+                                urlpal = "http://www.mymovies.it/tv/la5/";
+                                canaleguardare = "La 5";
+                                vaitutti();
+                                break;
+                        }
+                    }
+                    List<string> extra = new List<string>();
+                    List<string> extra2 = new List<string>();
+                    List<string> extra3 = new List<string>();
+                    try
+                    {
+                        // The keyword file holds one keyword per line. The true argument lets the
+                        // reader detect the encoding from a byte order mark. A missing file leaves
+                        // the list empty, so nothing matches.
+                        StreamReader sr = new StreamReader(Program.pr + "\\extraspecialtv", true);
+                        string cf = "";
+                        while ((cf = sr.ReadLine()) != null)
+                        {
+                            extra.Add(cf);
+                        }
+                        sr.Close();
+                    }
+                    catch
+                    {
+                    }
+                    foreach (string cf in listaparziale)
+                    {
+                        string lu = cf;
+                        // Matching is case-insensitive and uses only the text after the channel
+                        // prefix. An empty keyword line matches every entry, since IndexOf of an
+                        // empty string is 0. A line that matches several keywords is added once
+                        // per keyword.
+                        if (lu.IndexOf("   ") >= 0)
+                        {
+                            string luj = lu.Substring(lu.IndexOf("   ") + 3);
+                            foreach (string cc in extra)
+                            {
+                                if (luj.ToLowerInvariant().IndexOf(cc.ToLowerInvariant()) >= 0) extra2.Add(lu);
+                            }
+                        }
+                    }
+                    try
+                    {
+                        mio.managecan.progressBar3.Visible = false;
+                    }
+                    catch
+                    {
+                    }
+                    // No dialog is shown when nothing matches. The dialog adds each text only
+                    // once, and ShowDialog blocks this thread until the dialog is closed.
+                    if (extra2.Count > 0)
+                    {
+                        RICORDA kc = new RICORDA();
+                        kc.Text = "OGGI IN TV (SOLO QUELLO CHE PREFERISCI)";
+                        kc.button1.Visible = false;
+                        kc.button3.Visible = false;
+                        foreach (string cf in extra2)
+                        {
+                            string lu = cf;
+                            bool fv = false;
+                            foreach (object x in kc.listBox1.Items)
+                            {
+                                if (x.ToString() == lu) fv = true;
+                            }
+                            if (!fv) kc.listBox1.Items.Add(lu);
+                        }
+                        if (kc.listBox1.Items.Count == 0) kc.listBox1.Items.Add("Nessun Risultato ottenuto");
+                        kc.ShowDialog();
+                    }
+                }
+                catch
+                {
+                    //problemi generali
+                }
+            }
+            catch 
+            {
+                //problemi generali
+            }
+        }
+
+        /// <summary>
+        /// Reads nuovicanali.txt two lines at a time: a line naming a channel, then the line used
+        /// with it when recording. A missing file leaves the list empty.
+        /// </summary>
+        void leggimionvc() 
+        {
+            try
+            {
+                StreamReader srs = new StreamReader(Program.pr + "\\nuovicanali.txt");
+                string linea = "";
+                while ((linea = srs.ReadLine()) != null)
+                {
+                    listalettac.Add(linea);
+                    linea = srs.ReadLine();
+                    listalettac.Add(linea);
+                }
+                srs.Close();
+            }
+            catch
+            {
+                //problemi
+            }
+        }
+
+        /// <summary>
+        /// A background loop that never returns. It waits 5.5 s, then loads the channel pairs once,
+        /// so edits to nuovicanali.txt take effect only on the next start. Each pass rebuilds
+        /// now/next for 27 channels, appends recording entries for extraspecialtvreg matches, shows
+        /// alerts for extraspecialtv matches and then waits.
+        /// </summary>
+        public void vaiemostraprogrammitv()
+        {
+            try
+            {
+                Thread.Sleep(5500);
+                leggimionvc();
+                while (true)
+                {
+                    try
+                    {
+                        // This pass relies on zz still being 1, so that each fetch calls trovaora
+                        // and fills listarisultatiperora.
+                        int numRec = 27;
+                        listarisultatiperora.Clear();
+                        for (int iv = 0; iv < numRec; iv++)
+                        {
+                            switch (iv)
+                            {
+                                case 0:
+                                    urlpal = "http://www.mymovies.it/tv/raiuno/";
+                                    canaleguardare = "Rai 1";
+                                    vaitutti();
+                                    break;
+                                case 1:
+                                    urlpal = "http://www.mymovies.it/tv/raidue/";
+                                    canaleguardare = "Rai 2";
+                                    vaitutti();
+                                    break;
+                                case 2:
+                                    urlpal = "http://www.mymovies.it/tv/raitre/";
+                                    canaleguardare = "Rai 3";
+                                    vaitutti();
+                                    break;
+                                case 3:
+                                    urlpal = "http://www.mymovies.it/tv/rete4/";
+                                    canaleguardare = "Rete 4";
+                                    vaitutti();
+                                    break;
+                                case 4:
+                                    urlpal = "http://www.mymovies.it/tv/canale5/";
+                                    canaleguardare = "Canale 5";
+                                    vaitutti();
+                                    break;
+                                case 5:
+                                    urlpal = "http://www.mymovies.it/tv/italia1/";
+                                    canaleguardare = "Italia 1";
+                                    vaitutti();
+                                    break;
+                                case 6:
+                                    urlpal = "http://www.mymovies.it/tv/raisatcinema/";
+                                    canaleguardare = "Rai Cinema";
+                                    vaitutti();
+                                    break;
+                                case 7:
+                                    urlpal = "http://www.mymovies.it/tv/cielo/";
+                                    canaleguardare = "Cielo";
+                                    vaitutti();
+                                    break;
+                                case 8:
+                                    urlpal = "http://www.mymovies.it/tv/rai4/";
+                                    canaleguardare = "Rai 4";
+                                    vaitutti();
+                                    break;
+                                case 9:
+                                    urlpal = "http://www.mymovies.it/tv/raisatpremium/";
+                                    canaleguardare = "RaiSat Premium";
+                                    vaitutti();
+                                    break;
+                                case 10:
+                                    urlpal = "http://www.mymovies.it/tv/raisatextra/";
+                                    canaleguardare = "Rai Sat Extra";
+                                    vaitutti();
+                                    break;
+                                case 11:
+                                    urlpal = "http://www.mymovies.it/tv/raisatyoyo/";
+                                    canaleguardare = "Rai Sat YoYo";
+                                    vaitutti();
+                                    break;
+                                case 12:
+                                    urlpal = "http://www.mymovies.it/tv/raigulp/";
+                                    canaleguardare = "Rai Gulp";
+                                    vaitutti();
+                                    break;
+                                case 13:
+                                    urlpal = "http://www.mymovies.it/tv/raisport1/";
+                                    canaleguardare = "Rai Sport";
+                                    vaitutti();
+                                    break;
+                                case 14:
+                                    urlpal = "http://www.mymovies.it/tv/eurosport/";
+                                    canaleguardare = "Euro Sport";
+                                    vaitutti();
+                                    break;
+                                case 15:
+                                    urlpal = "http://www.mymovies.it/tv/sportitalia/";
+                                    canaleguardare = "Sport Italia";
+                                    vaitutti();
+                                    break;
+                                case 16:
+                                    urlpal = "http://www.mymovies.it/tv/raiscuola/";
+                                    canaleguardare = "Rai Scuola";
+                                    vaitutti();
+                                    break;
+                                case 17:
+                                    urlpal = "http://www.mymovies.it/tv/raistoria/";
+                                    canaleguardare = "Rai Storia";
+                                    vaitutti();
+                                    break;
+                                case 18:
+                                    urlpal = "http://www.mymovies.it/tv/la7/";
+                                    canaleguardare = "La 7";
+                                    vaitutti();
+                                    break;
+                                case 19:
+                                    urlpal = "http://www.mymovies.it/tv/7gold/";
+                                    canaleguardare = "7 Gold";
+                                    vaitutti();
+                                    break;
+                                case 20:
+                                    urlpal = "http://www.mymovies.it/tv/deejaytv/";
+                                    canaleguardare = "Deejay TV";
+                                    vaitutti();
+                                    break;
+                                case 21:
+                                    urlpal = "http://www.mymovies.it/tv/odeon/";
+                                    canaleguardare = "Odeon TV";
+                                    vaitutti();
+                                    break;
+                                case 22:
+                                    urlpal = "http://www.mymovies.it/tv/sat2000/";
+                                    canaleguardare = "TV 2000";
+                                    vaitutti();
+                                    break;
+                                case 23:
+                                    urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                    canaleguardare = "Primo Canale";
+                                    vaiprimocanale();
+                                    break;
+                                case 24:
+                                    urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                    canaleguardare = "ReteSole";
+                                    vairetesoleumbria();
+                                    break;
+                                case 25:
+                                    urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                    canaleguardare = "Rete Sole Roma";
+                                    vairetesoleroma();
+                                    break;
+                                case 26:
+                                    urlpal = "http://www.mymovies.it/tv/rainews24/";
+                                    canaleguardare = "Rai News 24";
+                                    vaitutti();
+                                    break;
+                            }
+                        }
+                        List<string> extra = new List<string>();
+                        List<string> extra2 = new List<string>();
+                        List<string> extra3 = new List<string>();
+                        List<string> extra4 = new List<string>();
+                        List<string> extra5 = new List<string>();
+                        try
+                        {
+                            StreamReader sr = new StreamReader(Program.pr + "\\extraspecialtv", true);
+                            string cf = "";
+                            while ((cf = sr.ReadLine()) != null)
+                            {
+                                extra.Add(cf);
+                            }
+                            sr.Close();
+                        }
+                        catch
+                        {
+                        }
+                        try
+                        {
+                            StreamReader sr = new StreamReader(Program.pr + "\\extraspecialtvreg", true);
+                            string cf = "";
+                            while ((cf = sr.ReadLine()) != null)
+                            {
+                                extra3.Add(cf);
+                            }
+                            sr.Close();
+                        }
+                        catch
+                        {
+                        }
+                        // Matching starts at the arrow, so only the now and next lines are tested,
+                        // and the channel name and labels never match. Header and blank lines have
+                        // no arrow and are skipped.
+                        foreach (string cf in listarisultatiperora)
+                        {
+                            string lu = cf;
+                            if (lu.IndexOf("-->") >= 0)
+                            {
+                                string luj = lu.Substring(lu.IndexOf("-->"));
+                                foreach (string cc in extra3)
+                                {
+                                    if (luj.ToLowerInvariant().IndexOf(cc.ToLowerInvariant()) >= 0) extra4.Add(lu);
+                                }
+                            }
+                        }
+                        extra3.Clear();
+                        if (extra4.Count > 0)
+                        {
+                            foreach (string cf in extra4)
+                            {
+                                string lu = cf;
+                                bool fv = true;
+                                DateTime cr = DateTime.Now;
+                                foreach (string cc in extra5)
+                                {
+                                    string vk = cr.Day.ToString() + "//" + cr.Month.ToString() + "//" + cr.Year.ToString() + " " + lu;
+                                    if (vk == cc) fv = false;
+                                }
+                                if (fv) extra3.Add(lu);
+                            }
+                            if (extra3.Count > 0)
+                            {
+                                foreach (string cf in extra3)
+                                {
+                                    string lu = cf;
+                                    bool letent=true;
+                                    int quanb=0;
+                                    // Any exception in the write block below sets letent, so the
+                                    // whole line is parsed and written again. quanb caps this at
+                                    // 101 attempts in total. The same applies when no line in
+                                    // listalettac names the channel, because the companion index
+                                    // then runs past the end of the list.
+                                    while(letent)
+                                    {
+                                        letent=false;
+                                        try
+                                        {
+                                            // Worked parse: "Rete 4   PROGRAMMA ATTUALE --> 21:00
+                                            // - 22:30 : Film" gives canale "Rete 4", ora "21:00",
+                                            // finestra "22:30" and programma "Film". The title is
+                                            // taken after the last colon, so a title containing
+                                            // ":" keeps only the part after it.
+                                            string canale = lu;
+                                            canale = canale.Substring(0, canale.IndexOf("   "));
+                                            string ora = lu;
+                                            ora = ora.Substring(ora.IndexOf("   ") + 3);
+                                            if (ora.IndexOf("-->") >= 0) ora = ora.Substring(ora.IndexOf("-->") + 3);
+                                            string finestra = ora.Substring(ora.IndexOf("-") + 2);
+                                            string c5 = finestra.Substring(finestra.LastIndexOf(":")+1);
+                                            ora = ora.Substring(0, ora.IndexOf("-"));
+                                            ora = ora.Replace(" ", "");
+                                            finestra = finestra.Substring(0, finestra.IndexOf(" "));
+                                            string cc = canale;
+                                            ora = ora.Replace(".", ":");
+                                            finestra = finestra.Replace(".", ":");
+                                            string ora2 = ora;
+                                            string finestra2 = finestra;
+                                            while (c5.IndexOf(" ") == 0)
+                                            {
+                                                c5 = c5.Substring(1);
+                                            }
+                                            string programma = c5;
+                                            // These parses only check that both times are integer
+                                            // H:MM. A FormatException reaches the outer catch with
+                                            // letent false, so the line is skipped without a
+                                            // retry.
+                                            int cndf = int.Parse(ora2.Substring(0, ora2.IndexOf(":")));
+                                            cndf = int.Parse(ora2.Substring(ora2.IndexOf(":") + 1));
+                                            cndf = int.Parse(finestra2.Substring(0, finestra2.IndexOf(":")));
+                                            cndf = int.Parse(finestra2.Substring(finestra2.IndexOf(":") + 1));
+                                            DateTime ora3 = DateTime.Now;
+                                            bool dgg = false;
+                                            try
+                                            {
+                                                dgg = true;
+                                            }
+                                            catch
+                                            {
+                                                //problema di parsing orario
+                                            }
+                                            // A start before 5:00 belongs to the next calendar
+                                            // day, so a 1:30 show is filed in tomorrow's folder.
+                                            if (int.Parse(ora2.Substring(0, ora2.IndexOf(":"))) < 5 && dgg)
+                                            {
+                                                //controlla data successiva alla corrente
+                                                ora3 = ora3.AddDays(1);
+                                            }
+                                            if (programma != "")
+                                            {
+                                                // The folder name is day_month_year without zero
+                                                // padding: day 5, month 3 gives "5_3_" followed by
+                                                // the year, under Program.pr.
+                                                string ghgj = ora3.Day.ToString() + "_" + ora3.Month.ToString() + "_" + ora3.Year.ToString();
+                                                if (!Directory.Exists(Program.pr+"\\"+ghgj))
+                                                {
+                                                    Directory.CreateDirectory(Program.pr+"\\"+ghgj);
+                                                }
+                                                try
+                                                {
+                                                    int qcan = 0;
+                                                    // The six listed channels each have their own file
+                                                    // per day. Every other channel goes to
+                                                    // canaliagg.txt, together with a line identifying
+                                                    // the channel from listalettac.
+                                                    if (canale == "Rai 1") qcan = 1;
+                                                    else if (canale == "Rai 2") qcan = 2;
+                                                    else if (canale == "Rai 3") qcan = 3;
+                                                    else if (canale == "Rete 4") qcan = 4;
+                                                    else if (canale == "Canale 5") qcan = 5;
+                                                    else if (canale == "Italia 1") qcan = 6;
+                                                    else qcan = 10;
+                                                    if (qcan > 7)
+                                                    {
+                                                        // The pair written is, for example, "21:00 Film
+                                                        // |||22:30" followed by "REC |||<matched
+                                                        // line>!$!<following line>".
+                                                        string jushb = ora2 + " " + programma + "    |||" + finestra2;
+                                                        string a56 = "";
+                                                        int refg = 0;
+                                                        // This is a substring match over every line of
+                                                        // listalettac, companion lines included, and the
+                                                        // first line that contains the name wins. canale
+                                                        // then holds that whole line, and refg ends on the
+                                                        // line after it.
+                                                        foreach (string br in listalettac)
+                                                        {
+                                                            if (br.IndexOf(canale) >= 0)
+                                                            {
+                                                                canale = br;
+                                                                break;
+                                                            }
+                                                            refg++;
+                                                        }
+                                                        refg++;
+                                                        a56 = "REC " + "|||" + canale + "!$!" + listalettac[refg];
+                                                        bool lfv = true;
+                                                        int hshe = 0;
+                                                        try
+                                                        {
+                                                            StreamReader sr = new StreamReader(Program.pr + "\\" + ghgj + "\\canaliagg.txt", true);
+                                                            string ckxer = sr.ReadToEnd();
+                                                            sr.Close();
+                                                            // The append is skipped only when the file already
+                                                            // contains both strings somewhere; they don't need
+                                                            // to be adjacent. A missing file makes the reader
+                                                            // throw, which leaves lfv true, and the append below
+                                                            // then creates the file.
+                                                            if (ckxer.IndexOf(jushb) >= 0 && ckxer.IndexOf(a56) >= 0)
+                                                            {
+                                                                lfv = false;
+                                                            }
+                                                        }
+                                                        catch
+                                                        {
+                                                            //non aprendo vuol dire che non c'è
+                                                        }
+                                                        if (lfv)
+                                                        {
+                                                            StreamWriter sr = new StreamWriter(Program.pr + "\\" + ghgj + "\\canaliagg.txt", true);
+                                                            sr.WriteLine(jushb);
+                                                            sr.WriteLine(a56);
+                                                            sr.Close();
+                                                        }
+                                                    }
+                                                    else 
+                                                    {
+                                                        string lll = "";
+                                                        switch(qcan)
+                                                        {
+                                                            case 1:
+                                                                lll = "\\rai1.txt";
+                                                                break;
+                                                            case 2:
+                                                                lll = "\\rai2.txt";
+                                                                break;
+                                                            case 3:
+                                                                lll = "\\rai3.txt";
+                                                                break;
+                                                            case 4:
+                                                                lll = "\\quattro.txt";
+                                                                break;
+                                                            case 5:
+                                                                lll = "\\cinque.txt";
+                                                                break;
+                                                            case 6:
+                                                                lll = "\\italia.txt";
+                                                                break;
+                                                        }
+                                                        string jushb = ora2 + " " + programma + "    |||" + finestra2;
+                                                        // For the six main channels the second line is just
+                                                        // "REC ". The duplicate check therefore reduces to
+                                                        // the time/title/end line being present alongside
+                                                        // any REC line.
+                                                        string a56 = "REC ";
+                                                        bool lfv = true;
+                                                        try
+                                                        {
+                                                            StreamReader sr = new StreamReader(Program.pr + "\\" + ghgj + lll);
+                                                            string ckxer = sr.ReadToEnd();
+                                                            sr.Close();
+                                                            if (ckxer.IndexOf(jushb) >= 0 && ckxer.IndexOf(a56) >= 0)
+                                                            {
+                                                                lfv = false;
+                                                            }
+                                                        }
+                                                        catch
+                                                        {
+                                                            //non aprendo vuol dire che non c'è
+                                                        }
+                                                        if (lfv)
+                                                        {
+                                                            StreamWriter sr = new StreamWriter(Program.pr + "\\" + ghgj + lll, true);
+                                                            sr.WriteLine(jushb);
+                                                            sr.WriteLine(a56);
+                                                            sr.Close();
+                                                        }
+                                                    }
+                                                }
+                                                catch 
+                                                {
+                                                    if (quanb < 100) letent = true;
+                                                    quanb++;
+                                                    //problema scrittura di file
+                                                }
+                                            }
+                                            else
+                                            {
+                                                //sono interruzioni pubblicitarie o pause
+                                            }
+                                        }
+                                        catch
+                                        {
+                                            //problema di trasformazione di lu
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        foreach (string cf in listarisultatiperora)
+                        {
+                            string lu = cf;
+                            if (lu.IndexOf("-->") >= 0)
+                            {
+                                string luj = lu.Substring(lu.IndexOf("-->"));
+                                foreach (string cc in extra)
+                                {
+                                    if (luj.ToLowerInvariant().IndexOf(cc.ToLowerInvariant()) >= 0) extra2.Add(lu);
+                                }
+                            }
+                        }
+                        extra.Clear();
+                        if (extra2.Count > 0)
+                        {
+                            try
+                            {
+                                // avvisioggi suppresses lines already listed for today. Each entry
+                                // is the day, month and year joined by "//" without padding, then
+                                // a space and the line. Day 5, month 3 gives "5//3//", the year, a
+                                // space and the line. A missing file suppresses nothing.
+                                StreamReader sr = new StreamReader(Program.pr + "\\avvisioggi");
+                                string cf = "";
+                                while ((cf = sr.ReadLine()) != null)
+                                {
+                                    extra5.Add(cf);
+                                }
+                                sr.Close();
+                            }
+                            catch
+                            {
+                            }
+                            foreach (string cf in extra2)
+                            {
+                                string lu = cf;
+                                bool fv = true;
+                                DateTime cr = DateTime.Now;
+                                foreach (string cc in extra5)
+                                {
+                                    string vk = cr.Day.ToString() + "//" + cr.Month.ToString() + "//" + cr.Year.ToString() + " " + lu;
+                                    if (vk == cc) fv = false;
+                                }
+                                if (fv) extra.Add(lu);
+                            }
+                            if (extra.Count > 0)
+                            {
+                                // ShowDialog blocks this loop until the user closes the dialog, so
+                                // the wait below starts only afterwards.
+                                RICORDA r = new RICORDA();
+                                foreach (string cf in extra)
+                                {
+                                    string lu = cf;
+                                    r.listBox1.Items.Add(lu);
+                                }
+                                if (r.listBox1.Items.Count > 0) r.ShowDialog();
+                            }
+                        }
+                        // The pause between passes is ten waits of 60 s. An exception earlier in
+                        // the pass skips this wait, so the next pass starts at once.
+                        for (int iv = 0; iv < 10; iv++) 
+                        {
+                            Thread.Sleep(60000);
+                        }
+                    }
+                    catch 
+                    {
+                        //problemi generali
+                    }
+                }
+            }
+            catch
+            {
+                //problemi generali
+            }
+        }
+
+
+
+    }
+}
