@@ -1,0 +1,197 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using ZeroItaTV;
+using ZeroItaTV.Threadx;
+
+namespace ZeroDesktopTV
+{
+    public partial class ManageCanali : Form
+    {
+        /// <summary>
+        /// I 28 canali di cui si legge il palinsesto, con gli stessi nomi e indirizzi usati da
+        /// ThreadAltriCanali.vaiemostraprogrammitv.
+        /// </summary>
+        public static readonly string[] canali = { "Rai 1", "Rai 2", "Rai 3", "Rete 4", "Canale 5", "Italia 1",
+            "Rai Cinema", "Cielo", "Rai 4", "RaiSat Premium", "Rai Sat Extra", "Rai Sat YoYo", "Rai Gulp",
+            "Rai Sport", "Euro Sport", "Sport Italia", "Rai Scuola", "Rai Storia", "La 7", "7 Gold", "Deejay TV",
+            "Odeon TV", "TV 2000", "Primo Canale", "ReteSole", "Rete Sole Roma", "Rai News 24", "La 5" };
+        public static readonly string[] indirizzi = { "raiuno", "raidue", "raitre", "rete4", "canale5", "italia1",
+            "raisatcinema", "cielo", "rai4", "raisatpremium", "raisatextra", "raisatyoyo", "raigulp",
+            "raisport1", "eurosport", "sportitalia", "raiscuola", "raistoria", "la7", "7gold", "deejaytv",
+            "odeon", "sat2000", "rainews24", "rainews24", "rainews24", "rainews24", "la5" };
+
+        public Form1 mio;
+        public string canaleguardare = "";
+        public string urlpal = "";
+        public bool palinsesto = true;
+        public int opzrice = 0;
+        public int pg = 1;
+        public bool tubnormale = true;
+        ArrayList linkjustin = new ArrayList();
+
+        public ManageCanali(Form1 m)
+        {
+            InitializeComponent();
+            mio = m;
+            listBox1.Items.AddRange(canali);
+            try
+            {
+                // I canali justin.tv di nuovicanali.txt: il nome senza il gruppo tra parentesi.
+                StreamReader sr = new StreamReader(Program.pr + "\\nuovicanali.txt");
+                string nome, link;
+                while ((nome = sr.ReadLine()) != null && (link = sr.ReadLine()) != null)
+                {
+                    if (link.IndexOf("justin.tv") >= 0)
+                    {
+                        listBox1.Items.Add(nome.Substring(nome.IndexOf(")") + 2));
+                        linkjustin.Add("http://" + link.Substring(link.IndexOf("justin.tv")));
+                    }
+                }
+                sr.Close();
+            }
+            catch
+            {
+            }
+            comboBox1.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// L'indice del programma in onda ora in una lista di voci "inizio - fine : titolo" in
+        /// ordine di trasmissione, con la stessa regola di ThreadSimileAltriCanali.trovaora: le ore
+        /// sotto le 5 sono dopo la mezzanotte. -1 se un orario non si legge.
+        /// </summary>
+        public static int indiceora(IList voci)
+        {
+            try
+            {
+                int x2 = 0;
+                DateTime mydate = DateTime.Now;
+                foreach (object xc in voci)
+                {
+                    string ckpc = xc.ToString();
+                    string curcur = ckpc.Substring(0, ckpc.IndexOf("-") - 1).Replace(".", ":");
+                    int ore = int.Parse(curcur.Substring(0, curcur.IndexOf(":")));
+                    int minu = int.Parse(curcur.Substring(curcur.IndexOf(":") + 1));
+                    if (ore < 5 || mydate.Hour >= 5)
+                    {
+                        if (ore < 5 && mydate.Hour >= 5) break;
+                        if (mydate.Hour == ore)
+                        {
+                            if (mydate.Minute < minu) break;
+                        }
+                        else if (mydate.Hour < ore) break;
+                    }
+                    x2++;
+                }
+                if (x2 > 0) x2--;
+                return x2;
+            }
+            catch
+            {
+                return -1;
+            }
+        }
+
+        public void trovaora()
+        {
+            if (palinsesto)
+            {
+                int x2 = indiceora(listBox2.Items);
+                if (x2 >= 0 && x2 < listBox2.Items.Count) listBox2.SelectedIndex = x2;
+                return;
+            }
+            try
+            {
+                int x2 = indiceora(listBox3.Items);
+                if (x2 < 0) return;
+                listBox2.Items.Add("*** " + canaleguardare + " ***");
+                listBox2.Items.Add(canaleguardare + "   PROGRAMMA ATTUALE --> " + listBox3.Items[x2]);
+                if (x2 + 1 < listBox3.Items.Count)
+                {
+                    listBox2.Items.Add(canaleguardare + "   A SEGUIRE --> " + listBox3.Items[x2 + 1]);
+                    if (x2 + 2 < listBox3.Items.Count)
+                        listBox2.Items.Add(canaleguardare + "   A SEGUIRE --> " + listBox3.Items[x2 + 2]);
+                }
+                listBox2.Items.Add("");
+            }
+            catch
+            {
+            }
+        }
+
+        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int i = listBox1.SelectedIndex;
+            if (i < 0) return;
+            canaleguardare = listBox1.Items[i].ToString();
+            palinsesto = true;
+            listBox2.Items.Clear();
+            progressBar2.Maximum = 3;
+            progressBar2.Value = 0;
+            ThreadAltriCanali t = new ThreadAltriCanali(this);
+            ThreadStart metodo = t.vaitutti;
+            if (i >= canali.Length)
+            {
+                urlpal = linkjustin[i - canali.Length].ToString();
+                metodo = t.faipartireprogrammazionejustin;
+            }
+            else
+            {
+                urlpal = "http://www.mymovies.it/tv/" + indirizzi[i] + "/";
+                if (canaleguardare == "Primo Canale") metodo = t.vaiprimocanale;
+                if (canaleguardare == "ReteSole") metodo = t.vairetesoleumbria;
+                if (canaleguardare == "Rete Sole Roma") metodo = t.vairetesoleroma;
+            }
+            new Thread(metodo).Start();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            palinsesto = false;
+            listBox2.Items.Clear();
+            progressBar2.Value = 0;
+            new Thread(new ThreadAltriCanali(this).vaiemostraprogrammitv).Start();
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            opzrice = comboBox1.SelectedIndex;
+            pg = 1;
+            new Thread(new ThreadAltriCanali(this).preparaschermo).Start();
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            tubnormale = pannellotubo.listBox1.SelectedItems.Count == 0;
+            new Thread(new ThreadAltriCanali(this).cercamusica).Start();
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            if (pg > 1)
+            {
+                pg--;
+                new Thread(new ThreadAltriCanali(this).preparaschermo).Start();
+            }
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            pg++;
+            new Thread(new ThreadAltriCanali(this).preparaschermo).Start();
+        }
+
+        private void ManageCanali_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Creata una volta sola da Form1: chiudendola si nasconde.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+    }
+}
