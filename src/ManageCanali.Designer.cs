@@ -31,7 +31,7 @@ namespace ZeroDesktopTV
             this.pannellotubo = new ZeroItaTV.PannelloTubo();
             this.label1 = new System.Windows.Forms.Label();
             this.listBox1 = new System.Windows.Forms.ListBox();
-            this.listBox2 = new System.Windows.Forms.ListBox();
+            this.listBox2 = new ZeroItaTV.Lista();
             this.listBox3 = new System.Windows.Forms.ListBox();
             this.button1 = new System.Windows.Forms.Button();
             this.progressBar2 = new System.Windows.Forms.ProgressBar();
@@ -292,7 +292,7 @@ namespace ZeroDesktopTV
 
         private System.Windows.Forms.Label label1;
         public System.Windows.Forms.ListBox listBox1;
-        public System.Windows.Forms.ListBox listBox2;
+        public ZeroItaTV.Lista listBox2;
         public System.Windows.Forms.ListBox listBox3;
         public System.Windows.Forms.Button button1;
         public System.Windows.Forms.ProgressBar progressBar2;

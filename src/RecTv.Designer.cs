@@ -31,7 +31,7 @@ namespace ZeroDesktopTV
             this.listBox1 = new System.Windows.Forms.ListBox();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
             this.button1 = new System.Windows.Forms.Button();
-            this.listBox2 = new System.Windows.Forms.ListBox();
+            this.listBox2 = new ZeroItaTV.Lista();
             this.SuspendLayout();
             // 
             // listBox1
@@ -88,6 +88,6 @@ namespace ZeroDesktopTV
         public System.Windows.Forms.ListBox listBox1;
         public System.Windows.Forms.DateTimePicker dateTimePicker1;
         public System.Windows.Forms.Button button1;
-        public System.Windows.Forms.ListBox listBox2;
+        public ZeroItaTV.Lista listBox2;
     }
 }

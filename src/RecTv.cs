@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using ZeroItaTV;
 using ZeroItaTV.Threadx;
 
 namespace ZeroDesktopTV
@@ -41,7 +42,6 @@ namespace ZeroDesktopTV
             int i = listBox1.SelectedIndex;
             if (i < 0) return;
             string canale = listBox1.Items[i].ToString();
-            listBox2.Items.Clear();
             ThreadAltriCanali t = new ThreadAltriCanali(this);
             ThreadStart metodo = vaimymovies;
             if (canale == "Rai 4") metodo = t.vairai4;

@@ -34,7 +34,7 @@ namespace ZeroItaTV
             this.button4 = new System.Windows.Forms.Button();
             this.button5 = new System.Windows.Forms.Button();
             this.button6 = new System.Windows.Forms.Button();
-            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.listBox1 = new ZeroItaTV.Lista();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
@@ -118,7 +118,7 @@ namespace ZeroItaTV
             this.groupBox4.Controls.Add(this.comboBox1);
             this.groupBox4.Controls.Add(this.radioButton2);
             this.groupBox4.Controls.Add(this.radioButton3);
-            this.groupBox4.Location = new System.Drawing.Point(12, 120);
+            this.groupBox4.Location = new System.Drawing.Point(12, 128);
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(425, 100);
             this.groupBox4.TabIndex = 7;
@@ -202,7 +202,7 @@ namespace ZeroItaTV
         public System.Windows.Forms.Button button4;
         public System.Windows.Forms.Button button5;
         public System.Windows.Forms.Button button6;
-        public System.Windows.Forms.ListBox listBox1;
+        public ZeroItaTV.Lista listBox1;
         public System.Windows.Forms.GroupBox groupBox4;
         private System.Windows.Forms.Label label1;
         public System.Windows.Forms.ComboBox comboBox1;

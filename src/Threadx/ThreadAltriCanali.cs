@@ -79,6 +79,7 @@ namespace ZeroItaTV.Threadx
                         mio.listBox2.Items.Add(orario1 + " - " + orario + " : " + t);
                     else
                         mio2.listBox2.Items.Add(orario1 + " - " + orario + " : " + t);
+                    tmp = orario;
                 }
                 if (rec)
                 {
@@ -836,7 +837,7 @@ namespace ZeroItaTV.Threadx
                 bool mettinull = false;
                 if (rec)
                 {
-                    if (d.Day < mio.dateTimePicker1.Value.Day)
+                    if (d.Day > mio.dateTimePicker1.Value.Day)
                     {
                         d = mio.dateTimePicker1.Value;
                         string dd = d.Day.ToString();
@@ -851,7 +852,7 @@ namespace ZeroItaTV.Threadx
                     }
                     else
                     {
-                        if (d.Day > mio.dateTimePicker1.Value.Day)
+                        if (d.Day < mio.dateTimePicker1.Value.Day)
                         {
                             prms = "domani/";
                         }
