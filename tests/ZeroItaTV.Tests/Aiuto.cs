@@ -82,7 +82,14 @@ namespace ZeroItaTV.Tests
             while (DateTime.Now < fine)
             {
                 Application.DoEvents();
-                if (fatto()) return true;
+                try
+                {
+                    if (fatto()) return true;
+                }
+                catch (InvalidOperationException)
+                {
+                    // A worker changed the list while it was being read.
+                }
                 Thread.Sleep(100);
             }
             return fatto();
@@ -101,7 +108,7 @@ namespace ZeroItaTV.Tests
         /// </summary>
         public static bool inonda(string voce)
         {
-            voce = voce.Substring(voce.IndexOf("-->") + 3);
+            if (voce.IndexOf("-->") >= 0) voce = voce.Substring(voce.IndexOf("-->") + 3);
             string inizio = voce.Substring(0, voce.IndexOf(" - "));
             string fine = voce.Substring(voce.IndexOf(" - ") + 3);
             fine = fine.Substring(0, fine.IndexOf(" : "));
