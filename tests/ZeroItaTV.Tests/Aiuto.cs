@@ -56,9 +56,9 @@ namespace ZeroItaTV.Tests
         }
 
         /// <summary>The main window as the program starts it, with the VLC stand-in saved as the player.</summary>
-        public static Form1 avvia()
+        public static Form1 avvia(bool salvavlc = true)
         {
-            if (!File.Exists(Path.Combine(Program.pr, "vlc.txt")))
+            if (salvavlc && !File.Exists(Path.Combine(Program.pr, "vlc.txt")))
                 File.WriteAllText(Path.Combine(Program.pr, "vlc.txt"), vlc + "\n");
             Form1 f = new Form1();
             f.Show();
