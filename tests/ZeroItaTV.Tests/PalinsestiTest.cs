@@ -120,7 +120,8 @@ namespace ZeroItaTV.Tests
                 Assert.True(i >= 0, c);
                 Assert.StartsWith(c + "   PROGRAMMA ATTUALE --> ", v[i + 1]);
                 Assert.True(Aiuto.inonda(v[i + 1]), v[i + 1]);
-                Assert.StartsWith(c + "   A SEGUIRE --> ", v[i + 2]);
+                // After midnight the programme on now can be the day's last.
+                Assert.True(v[i + 2] == "" || v[i + 2].StartsWith(c + "   A SEGUIRE --> "), v[i + 2]);
             }
             // No page for Rai Scuola; 7 Gold's page has only the older layout, which vaitutti cannot read.
             Assert.DoesNotContain("*** Rai Scuola ***", v);
