@@ -133,6 +133,9 @@ namespace ZeroItaTV.Tests
         {
             cartella(new[] { "Film", "dolce vita" }, null);
             Form1 f = Aiuto.avvia();
+            // The background pass that Load starts shares the schedules' cache files with this job:
+            // the two would read each other's half-written pages.
+            Aiuto.calma();
             f.button4.PerformClick();
             Aiuto.finestra<Opzioni>().button2.PerformClick();
             RICORDA r = ricorda("OGGI IN TV (SOLO QUELLO CHE PREFERISCI)", 60);
