@@ -20,6 +20,10 @@ namespace ZeroItaTV.Tests
         static string cartella(string[] avvisi, string[] registrazioni)
         {
             Aiuto.calma();
+            // ThreadSimileAltriCanali keeps each channel's page for the rest of the day, and a page
+            // fetched before 5:00 is the day before's: the schedules are fetched afresh.
+            foreach (string canale in ZeroDesktopTV.ManageCanali.canali)
+                File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.InternetCache) + "\\" + canale.Replace(" ", "_").Replace("'", ""));
             string d = Aiuto.nuovacartella();
             if (avvisi != null) File.WriteAllLines(Path.Combine(d, "extraspecialtv"), avvisi);
             if (registrazioni != null) File.WriteAllLines(Path.Combine(d, "extraspecialtvreg"), registrazioni);
@@ -131,11 +135,13 @@ namespace ZeroItaTV.Tests
         [Fact]
         public void OggiInTvElencaUnaVoltaSolaIProgrammiDelGiornoCheInteressano()
         {
-            cartella(new[] { "Film", "dolce vita" }, null);
+            string d = cartella(null, null);
             Form1 f = Aiuto.avvia();
-            // The background pass that Load starts shares the schedules' cache files with this job:
-            // the two would read each other's half-written pages.
+            // The background pass that Load starts shares the schedules' cache files with this job
+            // (the two would read each other's half-written pages) and shows its own alerts for
+            // the same keywords: the keywords come once it has passed.
             Aiuto.calma();
+            File.WriteAllLines(Path.Combine(d, "extraspecialtv"), new[] { "Film", "dolce vita" });
             f.button4.PerformClick();
             Aiuto.finestra<Opzioni>().button2.PerformClick();
             RICORDA r = ricorda("OGGI IN TV (SOLO QUELLO CHE PREFERISCI)", 60);
