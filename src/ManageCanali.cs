@@ -18,10 +18,20 @@ namespace ZeroDesktopTV
             "Rai Cinema", "Cielo", "Rai 4", "RaiSat Premium", "Rai Sat Extra", "Rai Sat YoYo", "Rai Gulp",
             "Rai Sport", "Euro Sport", "Sport Italia", "Rai Scuola", "Rai Storia", "La 7", "7 Gold", "Deejay TV",
             "Odeon TV", "TV 2000", "Primo Canale", "ReteSole", "Rete Sole Roma", "Rai News 24", "La 5" };
-        public static readonly string[] indirizzi = { "raiuno", "raidue", "raitre", "rete4", "canale5", "italia1",
-            "raisatcinema", "cielo", "rai4", "raisatpremium", "raisatextra", "raisatyoyo", "raigulp",
-            "raisport1", "eurosport", "sportitalia", "raiscuola", "raistoria", "la7", "7gold", "deejaytv",
-            "odeon", "sat2000", "rainews24", "rainews24", "rainews24", "rainews24", "la5" };
+        public static readonly string[] indirizzi = { "http://www.mymovies.it/tv/raiuno/", "http://www.mymovies.it/tv/raidue/",
+            "http://www.mymovies.it/tv/raitre/", "http://www.mymovies.it/tv/rete4/",
+            "http://www.mymovies.it/tv/canale5/", "http://www.mymovies.it/tv/italia1/",
+            "http://www.mymovies.it/tv/raisatcinema/", "http://www.mymovies.it/tv/cielo/",
+            "http://www.mymovies.it/tv/rai4/", "http://www.mymovies.it/tv/raisatpremium/",
+            "http://www.mymovies.it/tv/raisatextra/", "http://www.mymovies.it/tv/raisatyoyo/",
+            "http://www.mymovies.it/tv/raigulp/", "http://www.mymovies.it/tv/raisport1/",
+            "http://www.mymovies.it/tv/eurosport/", "http://www.mymovies.it/tv/sportitalia/",
+            "http://www.mymovies.it/tv/raiscuola/", "http://www.mymovies.it/tv/raistoria/",
+            "http://www.mymovies.it/tv/la7/", "http://www.mymovies.it/tv/7gold/",
+            "http://www.mymovies.it/tv/deejaytv/", "http://www.mymovies.it/tv/odeon/",
+            "http://www.mymovies.it/tv/sat2000/", "http://www.mymovies.it/tv/rainews24/",
+            "http://www.mymovies.it/tv/rainews24/", "http://www.mymovies.it/tv/rainews24/",
+            "http://www.mymovies.it/tv/rainews24/", "http://www.mymovies.it/tv/la5/" };
 
         public Form1 mio;
         public string canaleguardare = "";
@@ -140,7 +150,7 @@ namespace ZeroDesktopTV
             }
             else
             {
-                urlpal = "http://www.mymovies.it/tv/" + indirizzi[i] + "/";
+                urlpal = indirizzi[i];
                 if (canaleguardare == "Primo Canale") metodo = t.vaiprimocanale;
                 if (canaleguardare == "ReteSole") metodo = t.vairetesoleumbria;
                 if (canaleguardare == "Rete Sole Roma") metodo = t.vairetesoleroma;

@@ -50,7 +50,7 @@ namespace ZeroDesktopTV
             else if (canale == "ReteSole") metodo = t.vairetesoleumbria;
             else if (canale == "Rete Sole Roma") metodo = t.vairetesoleroma;
             else if (i >= ManageCanali.canali.Length) metodo = t.vaicomingsoon;
-            else urlpal = "http://www.mymovies.it/tv/" + ManageCanali.indirizzi[i] + "/";
+            else urlpal = ManageCanali.indirizzi[i];
             new Thread(metodo).Start();
         }
     }
