@@ -69,6 +69,25 @@ namespace ZeroDesktopTV
         }
 
         /// <summary>
+        /// Under Mono a control's X window belongs to the thread that creates its handle: the parts
+        /// that the workers show later (the results panel, Oggi in TV's progress bar) are created
+        /// with the window, on its own thread, so that they still answer when a worker ends.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            creamaniglie(panel1);
+            creamaniglie(progressBar3);
+            base.OnLoad(e);
+        }
+
+        static void creamaniglie(Control c)
+        {
+            IntPtr h = c.Handle;
+            foreach (Control figlio in c.Controls)
+                creamaniglie(figlio);
+        }
+
+        /// <summary>
         /// L'indice del programma in onda ora in una lista di voci "inizio - fine : titolo" in
         /// ordine di trasmissione, con la stessa regola di ThreadSimileAltriCanali.trovaora: le ore
         /// sotto le 5 sono dopo la mezzanotte. -1 se un orario non si legge.

@@ -2,7 +2,7 @@
 # Runs a command (the program or the tests) with the stand-ins of stubs/ in place: builds the VLC
 # stand-in, starts the web sites' stand-in (siti.py) as an HTTP proxy on a free local port and
 # stops it after, and runs the command under Xvfb when there is no display.
-#   stubs/ambiente.sh dotnet test tests/ZeroItaTV.Tests
+#   stubs/ambiente.sh dotnet test --no-build tests/ZeroItaTV.Tests
 #   stubs/ambiente.sh mono src/bin/Debug/net48/ZeroItaTV.exe
 set -eu
 stubs=$(cd "$(dirname "$0")" && pwd)

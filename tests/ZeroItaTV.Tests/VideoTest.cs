@@ -51,6 +51,8 @@ namespace ZeroItaTV.Tests
             Assert.Equal(new[] { "Canzone del mare karaoke  (3:50)" }, titoli(m));
             Assert.Contains("?!? http://i.ytimg.com/vi/cmKaraoke01/default.png ||| www.youtube.com/watch?v=cmKaraoke01 (3:50)", m.pannellotubo.textBox1.Text);
             Assert.True(m.panel1.Visible && m.panel1.Width >= m.Width);
+            // The results belong to the window's thread, not to the worker that showed them.
+            Assert.False(m.pannellotubo.listBox1.InvokeRequired);
             Assert.True(Aiuto.aspetta(() => File.Exists(Path.Combine(Program.pr, "Prev", "tmp0.png")), 10));
         }
 
