@@ -6,7 +6,7 @@ no address in the program changes. For each request it renders, from the data fi
 stubs/dati, the page that the program's parsers read: the channels' schedules (mymovies, rai4,
 sportitalia, primocanale, retesole, comingsoon), the video site's search results, theme pages,
 watch pages and thumbnails, and justin.tv channel pages. Any other address answers 404.
-Plain ASCII, no "+": the program decodes some pages as UTF-7.
+Pages are UTF-8.
 
     python3 stubs/siti.py [PORT]      (default: $SITI_PORT, else 8089)
 """
@@ -23,10 +23,11 @@ DATI = os.path.join(os.path.dirname(os.path.abspath(__file__)), "dati")
 GIORNI = ["lunedi", "martedi", "mercoledi", "giovedi", "venerdi", "sabato", "domenica"]
 TEMI = {"sports": "17", "comedy": "23", "education": "27", "gaming": "20", "news": "25"}
 PER_PAGINA = 5
+PER_RICERCA = 25
 
 
 def righe(nome):
-    with open(os.path.join(DATI, nome), encoding="ascii") as f:
+    with open(os.path.join(DATI, nome), encoding="utf-8") as f:
         return [r.rstrip("\n") for r in f if r.strip() and not r.startswith("#")]
 
 
@@ -111,10 +112,11 @@ def video():
     return [r.split("|", 3) for r in righe("video.txt")]
 
 
-def risultati(elenco, pagina):
-    """A results page: each video with its run time, link, title, thumbnail and duration."""
+def risultati(elenco, pagina, per_pagina=PER_PAGINA):
+    """A results page: each video with its run time, link, title, thumbnail and duration (a
+    search lists up to PER_RICERCA videos a page, other lists PER_PAGINA)."""
     html = ["<html><body><h1>Risultati</h1>"]
-    for vid, _, durata, titolo in elenco[(pagina - 1) * PER_PAGINA:pagina * PER_PAGINA]:
+    for vid, _, durata, titolo in elenco[(pagina - 1) * per_pagina:pagina * per_pagina]:
         html.append('<div class="video-entry"><span id="video-run-time-%s">%s</span>' % (vid, durata))
         html.append('<a href="/watch?v=%s" title="%s"><img src="http://i.ytimg.com/vi/%s/default.png" alt="" /></a>' % (vid, titolo, vid))
         html.append('<span class="video-time" rel="nofollow">%s</span></div>' % durata)
@@ -192,7 +194,7 @@ def pagina(url):
             return guarda(q.get("v", [""])[0])
         if percorso == "/results":
             parole = q.get("search_query", [""])[0].lower().split()
-            return risultati([v for v in video() if all(p in v[3].lower() for p in parole)], numero("page"))
+            return risultati([v for v in video() if all(p in v[3].lower() for p in parole)], numero("page"), PER_RICERCA)
         if percorso in ("/charts", "/charts/videos_views"):
             return risultati(video(), numero("p"))
         tema = TEMI.get(percorso.strip("/")) if percorso != "/videos" else q.get("c", [None])[0]
@@ -215,7 +217,7 @@ class Proxy(http.server.BaseHTTPRequestHandler):
             self.send_error(404)
             return
         if isinstance(corpo, str):
-            corpo, tipo = corpo.encode("ascii"), "text/html; charset=us-ascii"
+            corpo, tipo = corpo.encode("utf-8"), "text/html; charset=utf-8"
         else:
             tipo = "image/png"
         self.send_response(200)

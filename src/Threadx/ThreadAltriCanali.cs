@@ -38,7 +38,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -141,7 +141,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -248,7 +248,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -422,7 +422,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -566,7 +566,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -725,7 +725,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -878,7 +878,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
@@ -993,6 +993,7 @@ namespace ZeroItaTV.Threadx
             int k = 1;
             le = 0;
             int contaco = 0;
+            bool indietro = false;
             try
             {
                 string locstr = "";
@@ -1048,9 +1049,10 @@ namespace ZeroItaTV.Threadx
                         c = -1;
                         k = 1;
                         str = strx;
-                        if (i > 19) i--;
+                        if (i > 19) indietro = true;
+                        if (indietro) i--;
                         else i++;
-                        if (i < 0) i = 1;
+                        if (i < 0) k = -1;
                     }
                 }
             }
@@ -1060,7 +1062,7 @@ namespace ZeroItaTV.Threadx
             }
             return newstr;
         }
-        private string trovastringanuova(int i, string str, out int le, out string titolo)
+        private string trovastringanuova(int i, string str, out int le, out string titolo, bool indietro = false)
         {
             string link = "";
             le = 0;
@@ -1104,9 +1106,11 @@ namespace ZeroItaTV.Threadx
                     titolo.ToLower().IndexOf("concerto") >= 0 || titolo.ToLower().IndexOf("concert") >= 0 ||
                     titolo.ToLower().IndexOf("tour") >= 0 || titolo.ToLower().IndexOf("cover") >= 0 || !istreviso)
                 {
-                    if (i >= 20) i--;
+                    if (i >= 20) indietro = true;
+                    if (indietro) i--;
                     else i++;
-                    return trovastringanuova(i, strx, out le, out titolo);
+                    if (i < 0) return "";
+                    return trovastringanuova(i, strx, out le, out titolo, indietro);
                 }
                 str = str.Substring(str.IndexOf("rel=\"nofollow\">") + 15);
                 string dur = str.Substring(0, str.IndexOf("<"));
@@ -1551,8 +1555,9 @@ namespace ZeroItaTV.Threadx
                                                                         }
                 string content = "";
                 int intento = 0;
-                while (content.Length < 100)
+                while (content.Length < 100 && intento < 3)
                 {
+                    intento++;
                     try
                     {
                         WebRequest wreq = WebRequest.Create(url);
@@ -2205,7 +2210,7 @@ namespace ZeroItaTV.Threadx
                 WebRequest wreq = WebRequest.Create("http://www.sportitalia.com/guidatv.aspx");
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
-                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF7);
+                StreamReader myStreamReader = new StreamReader(objStream, Encoding.UTF8);
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();

@@ -107,7 +107,7 @@ namespace ZeroItaTV.Threadx
                 objWebRequest = System.Net.WebRequest.Create(add);
                 objWebResponse = objWebRequest.GetResponse();
                 SourceStream = objWebResponse.GetResponseStream();
-                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF8);
                 string sOut = SourceReader.ReadToEnd();
                 SourceReader.Close();
                 SourceStream.Close();
@@ -205,7 +205,7 @@ namespace ZeroItaTV.Threadx
                 objWebRequest = System.Net.WebRequest.Create(add);
                 objWebResponse = objWebRequest.GetResponse();
                 SourceStream = objWebResponse.GetResponseStream();
-                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF8);
                 string sOut = SourceReader.ReadToEnd();
                 SourceReader.Close();
                 SourceStream.Close();
@@ -348,7 +348,7 @@ namespace ZeroItaTV.Threadx
                 objWebRequest = System.Net.WebRequest.Create(add);
                 objWebResponse = objWebRequest.GetResponse();
                 SourceStream = objWebResponse.GetResponseStream();
-                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF8);
                 string sOut= SourceReader.ReadToEnd();
                 SourceReader.Close();
                 SourceStream.Close();
@@ -510,13 +510,13 @@ namespace ZeroItaTV.Threadx
                     string mm1 = mydate.AddDays(-1).Month.ToString();
                     if (mydate.AddDays(-1).Day < 10) gg1 = "0" + gg1;
                     if (mydate.AddDays(-1).Month < 10) mm1 = "0" + mm1;
-                    quup = "?g=" + gg1 + mm1 + mydate.Year.ToString();
+                    quup = "?g=" + gg1 + mm1 + mydate.AddDays(-1).Year.ToString();
                     cpor = true;
                 }
                 // The cache file lives in the user's internet cache folder and is named after the
                 // channel, with spaces turned into underscores and apostrophes removed: "Rete 4"
-                // becomes "Rete_4". Its first line is the day of the month it was written on, and
-                // the rest is the unparsed page.
+                // becomes "Rete_4". Its first line is the day of the month of the page it holds,
+                // and the rest is the unparsed page.
                 string chiuy = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
                 string lw = canaleguardare.Replace(" ", "_");
                 lw = lw.Replace("'", "");
@@ -560,7 +560,7 @@ namespace ZeroItaTV.Threadx
                     objWebRequest = System.Net.WebRequest.Create(dolz);
                     objWebResponse = objWebRequest.GetResponse();
                     SourceStream = objWebResponse.GetResponseStream();
-                    SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF7);
+                    SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF8);
                     sOut = SourceReader.ReadToEnd();
                     SourceReader.Close();
                     SourceStream.Close();
@@ -642,12 +642,12 @@ namespace ZeroItaTV.Threadx
                 }
                 if (zz == 1) trovaora();
                 // The cache is written only when no file exists, meaning after a fresh download,
-                // with today's day number and the unparsed page. A failed download or parse throws
-                // before this point, so nothing is cached.
+                // with the day number of the page (yesterday's before 5:00) and the unparsed page.
+                // A failed download or parse throws before this point, so nothing is cached.
                 if (!System.IO.File.Exists(chiuy + "\\" + lw))
                 {
                     StreamWriter sr2 = new StreamWriter(chiuy + "\\" + lw);
-                    string r2 = System.DateTime.Now.Day.ToString();
+                    string r2 = (cpor ? mydate.AddDays(-1) : mydate).Day.ToString();
                     sr2.WriteLine(r2);
                     sr2.Write(gg);
                     sr2.Close();
@@ -1181,15 +1181,15 @@ namespace ZeroItaTV.Threadx
                                             // Worked parse: "Rete 4   PROGRAMMA ATTUALE --> 21:00
                                             // - 22:30 : Film" gives canale "Rete 4", ora "21:00",
                                             // finestra "22:30" and programma "Film". The title is
-                                            // taken after the last colon, so a title containing
-                                            // ":" keeps only the part after it.
+                                            // taken after the " : " that follows the end, so a
+                                            // title containing ":" is kept whole.
                                             string canale = lu;
                                             canale = canale.Substring(0, canale.IndexOf("   "));
                                             string ora = lu;
                                             ora = ora.Substring(ora.IndexOf("   ") + 3);
                                             if (ora.IndexOf("-->") >= 0) ora = ora.Substring(ora.IndexOf("-->") + 3);
                                             string finestra = ora.Substring(ora.IndexOf("-") + 2);
-                                            string c5 = finestra.Substring(finestra.LastIndexOf(":")+1);
+                                            string c5 = finestra.Substring(finestra.IndexOf(" : ")+2);
                                             ora = ora.Substring(0, ora.IndexOf("-"));
                                             ora = ora.Replace(" ", "");
                                             finestra = finestra.Substring(0, finestra.IndexOf(" "));
@@ -1222,8 +1222,9 @@ namespace ZeroItaTV.Threadx
                                                 //problema di parsing orario
                                             }
                                             // A start before 5:00 belongs to the next calendar
-                                            // day, so a 1:30 show is filed in tomorrow's folder.
-                                            if (int.Parse(ora2.Substring(0, ora2.IndexOf(":"))) < 5 && dgg)
+                                            // day, so a 1:30 show is filed in tomorrow's folder,
+                                            // unless the pass itself runs before 5:00.
+                                            if (int.Parse(ora2.Substring(0, ora2.IndexOf(":"))) < 5 && ora3.Hour >= 5 && dgg)
                                             {
                                                 //controlla data successiva alla corrente
                                                 ora3 = ora3.AddDays(1);

@@ -106,9 +106,10 @@ namespace ZeroItaTV.Threadx
                     if (canale != "(Rai) Rai 1" && canale != "(Rai) Rai 2" && canale != "(Rai) Rai 3" && canale != "(Mediaset) Italia 1"
                                     && canale != "(Mediaset) Canale 5" && canale != "(Mediaset) Rete 4")
                     {
+                        StreamReader stream1 = null;
                         try
                         {
-                            StreamReader stream1 = new StreamReader(Program.pr + "\\nuovicanali.txt");
+                            stream1 = new StreamReader(Program.pr + "\\nuovicanali.txt");
                             string line = "";
                             int valore = 0;
                             List<string> piu = new List<string>();
@@ -217,10 +218,9 @@ namespace ZeroItaTV.Threadx
                                     }
                                 }
                             }
-
-                            stream1.Close();
                         }
                         catch { }
+                        finally { if (stream1 != null) stream1.Close(); }
                     }
                     while (mio.pausa)
                         Thread.Sleep(1000);

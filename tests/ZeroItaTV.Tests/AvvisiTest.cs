@@ -148,8 +148,11 @@ namespace ZeroItaTV.Tests
             Assert.NotNull(r);
             string[] v = righe(r);
             Assert.Equal(v.Distinct(), v);
-            Assert.Contains("Rai Cinema   21:00 - 00:10 : Film La dolce vita (puntata " + DateTime.Now.AddHours(-5).DayOfYear + ")", v);
-            Assert.Contains(v, a => a.StartsWith("Rai 4   21:10 - 00:30 : Film Alien"));
+            string puntata = " (puntata " + DateTime.Now.AddHours(-5).DayOfYear + ")";
+            Assert.Contains("Rai Cinema   21:00 - 00:10 : Film La dolce vita" + puntata, v);
+            // The pages are read as UTF-8: accented letters and "+" come through.
+            Assert.Contains("Rai Cinema   11:00 - 14:00 : Film La vita è bella" + puntata, v);
+            Assert.Contains("Rai 4   21:10 - 00:30 : Film Alien + Aliens" + puntata, v);
             Assert.All(v, a => Assert.Contains("film", a.ToLowerInvariant()));
             Assert.False(r.button1.Visible || r.button3.Visible);
             Assert.True(f.managecan.progressBar3.Maximum == 28 && f.managecan.progressBar3.Value == 28 && !f.managecan.progressBar3.Visible);

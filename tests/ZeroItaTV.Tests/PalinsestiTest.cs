@@ -80,6 +80,7 @@ namespace ZeroItaTV.Tests
             // Rai 4's page lists its programmes in pairs of rows: each of them is read.
             Assert.Equal(8, voci(r.listBox2).Length);
             Assert.Contains("08:00 - 10:00 : Stargate (puntata " + DateTime.Now.DayOfYear + ")", voci(r.listBox2));
+            Assert.Contains("21:10 - 00:30 : Film Alien + Aliens (puntata " + DateTime.Now.DayOfYear + ")", voci(r.listBox2));
         }
 
         static ManageCanali canali(out Form1 f)

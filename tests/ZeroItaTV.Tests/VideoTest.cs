@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using ZeroDesktopTV;
 using Xunit;
 
@@ -35,6 +38,14 @@ namespace ZeroItaTV.Tests
             Assert.True(Aiuto.aspetta(() => Aiuto.avviivlc().Length == volte, 15));
         }
 
+        /// <summary>The CPU time that the test process spends in the next three seconds.</summary>
+        static TimeSpan lavoro()
+        {
+            TimeSpan prima = Process.GetCurrentProcess().TotalProcessorTime;
+            Thread.Sleep(3000);
+            return Process.GetCurrentProcess().TotalProcessorTime - prima;
+        }
+
         public void Dispose()
         {
             // cercamusica starts the player and leaves it running, as VLC would be.
@@ -54,6 +65,31 @@ namespace ZeroItaTV.Tests
             // The results belong to the window's thread, not to the worker that showed them.
             Assert.False(m.pannellotubo.listBox1.InvokeRequired);
             Assert.True(Aiuto.aspetta(() => File.Exists(Path.Combine(Program.pr, "Prev", "tmp0.png")), 10));
+
+            // With the network down (a proxy that drops every connection) the page is tried a few
+            // times, then given up.
+            Aiuto.calma();
+            TcpListener giu = new TcpListener(IPAddress.Loopback, 0);
+            giu.Start();
+            int tentativi = 0;
+            new Thread(() => { try { while (true) { giu.AcceptTcpClient().Close(); Interlocked.Increment(ref tentativi); } } catch (SocketException) { } }) { IsBackground = true }.Start();
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)giu.LocalEndpoint).Port);
+                cerca(m, "karaoke", 0);
+                Assert.True(Aiuto.aspetta(() => tentativi > 0 && titoli(m).Length == 0, 15));
+                Aiuto.aspetta(() => false, 3);
+                int dopo = tentativi;
+                Aiuto.aspetta(() => false, 2);
+                Assert.InRange(tentativi, 1, 3);
+                Assert.Equal(dopo, tentativi);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                giu.Stop();
+            }
         }
 
         [Fact]
@@ -114,6 +150,18 @@ namespace ZeroItaTV.Tests
             File.WriteAllText(Path.Combine(Program.pr, "escludi.txt"), "Tramonto sul lago|||http://www.youtube.com/watch?v=tsLago00001\n");
             guarda(m, 3);
             Assert.Equal(flusso("tsLago00002", "34"), Aiuto.avviivlc()[2]);
+
+            // When every result is live, through either reader (the first "verona" video has no
+            // run time yet), nothing plays and the worker ends instead of going back and forth.
+            Aiuto.calma();
+            foreach (string parole in new[] { "verona brano", "verona" })
+            {
+                m.textBox4.Text = parole;
+                m.button3.PerformClick();
+                Aiuto.aspetta(() => false, 5);
+                Assert.True(lavoro() < TimeSpan.FromSeconds(1.5), parole);
+                Assert.Equal(3, Aiuto.avviivlc().Length);
+            }
         }
     }
 }
