@@ -837,7 +837,7 @@ namespace ZeroItaTV.Threadx
                 bool mettinull = false;
                 if (rec)
                 {
-                    if (d.Day > mio.dateTimePicker1.Value.Day)
+                    if (d.Date > mio.dateTimePicker1.Value.Date)
                     {
                         d = mio.dateTimePicker1.Value;
                         string dd = d.Day.ToString();
@@ -852,7 +852,7 @@ namespace ZeroItaTV.Threadx
                     }
                     else
                     {
-                        if (d.Day < mio.dateTimePicker1.Value.Day)
+                        if (d.Date < mio.dateTimePicker1.Value.Date)
                         {
                             prms = "domani/";
                         }

@@ -52,12 +52,14 @@ namespace ZeroItaTV.Tests
         {
             RecTv r = guida(out Form1 f);
             DateTime oggi = DateTime.Now;
-            // vaitutti compares the day of the month only, so each case stays inside this month.
-            foreach (DateTime giorno in new[] { oggi.AddDays(1), oggi.AddDays(-1) }.Where(g => g.Month == oggi.Month))
+            DateTime primo = new DateTime(oggi.Year, oggi.Month, 1);
+            // Any later date, in this month or the next, gets the page of tomorrow; an earlier one, yesterday's.
+            foreach (DateTime[] caso in new[] { new[] { oggi.AddDays(1), oggi.AddDays(1) }, new[] { oggi.AddDays(-1), oggi.AddDays(-1) },
+                new[] { primo.AddMonths(1), oggi.AddDays(1) }, new[] { primo.AddDays(-1), oggi.AddDays(-1) } })
             {
-                mostra(r, "La 7", giorno);
-                string atteso = "06.00 - 09.45 : Omnibus (puntata " + giorno.DayOfYear + ")";
-                Assert.True(Aiuto.aspetta(() => voci(r.listBox2).FirstOrDefault() == atteso, 15), giorno + ": " + voci(r.listBox2).FirstOrDefault());
+                mostra(r, "La 7", caso[0]);
+                string atteso = "06.00 - 09.45 : Omnibus (puntata " + caso[1].DayOfYear + ")";
+                Assert.True(Aiuto.aspetta(() => voci(r.listBox2).FirstOrDefault() == atteso, 15), caso[0] + ": " + voci(r.listBox2).FirstOrDefault());
             }
         }
 
