@@ -42,7 +42,6 @@ namespace ZeroItaTV.Threadx
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
-                string doc = content;
                 content = content.Substring(content.IndexOf(">Ora programma</th>") + 1);
                 content = content.Substring(0, content.IndexOf("</table>"));
                 string tmp = "";
@@ -159,7 +158,6 @@ namespace ZeroItaTV.Threadx
                 }
 
 
-                string doc = content;
 
 
                 while (content.IndexOf("<span style=\"background-color:#dedede;color:black;\">") >= 0)
@@ -265,7 +263,6 @@ namespace ZeroItaTV.Threadx
                         mio2.listBox3.Items.Clear();
                 }
 
-                string doc = content;
                 content = content.Substring(content.IndexOf("<table border=\"0"));
                 content = content.Substring(0, content.IndexOf("</table>"));
                 content = content.Substring(content.IndexOf("<font face") + 1);
@@ -439,7 +436,6 @@ namespace ZeroItaTV.Threadx
                         mio2.listBox3.Items.Clear();
                 }
 
-                string doc = content;
                 content = content.Substring(content.IndexOf("<table border=\"0"));
                 content = content.Substring(0, content.IndexOf("</table>"));
                 content = content.Substring(content.IndexOf("<font face") + 1);
@@ -562,7 +558,6 @@ namespace ZeroItaTV.Threadx
                 {
                     datada6am += "Gennaio";
                 }
-                url=  url;
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
@@ -583,7 +578,6 @@ namespace ZeroItaTV.Threadx
                         mio2.listBox3.Items.Clear();
                 }
 
-                string doc = content;
                 content = content.Substring(content.IndexOf("<table border=\"0"));
                 content = content.Substring(0, content.IndexOf("</table>"));
                 content = content.Substring(content.IndexOf("<font face") + 1);
@@ -729,9 +723,7 @@ namespace ZeroItaTV.Threadx
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
-                string doc = content;
 
-                string tmp = "";
                 string fineprima = "";
                 string inizioprima = "";
                 if (rec)
@@ -882,10 +874,6 @@ namespace ZeroItaTV.Threadx
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
-                string doc = content;
-                string tmp = "";
-                string riferimentotmp = "";
-                string orario = "";
                 if (rec)
                     mio.listBox2.Items.Clear();
                 else
@@ -996,7 +984,6 @@ namespace ZeroItaTV.Threadx
             bool indietro = false;
             try
             {
-                string locstr = "";
                 while (k > 0)
                 {
                     c++;
@@ -1071,7 +1058,6 @@ namespace ZeroItaTV.Threadx
             {
                 string strx = str;
                 int kk = 0;
-                int i2 = i;
                 for (int ii = i; ii > 0; ii--)
                 {
                     str = str.Substring(str.IndexOf("href=\"/watch?") + 1);
@@ -1727,7 +1713,6 @@ namespace ZeroItaTV.Threadx
                             tutto = tutto.Substring(tutto.IndexOf("http"));
 
                             tutto = tutto.Substring(0, tutto.IndexOf("\""));
-                            string risult;
                             if (mio2.radioButton3.Checked)
                             {
                                 tutto = tutto.Substring(1);
@@ -1775,7 +1760,6 @@ namespace ZeroItaTV.Threadx
                             tutto = tutto.Replace("%26", "&");
                             tutto = tutto.Replace("%252C", ",");
                             tutto = tutto.Replace(" ", "");
-                            string d = "";
                             if (mio2.radioButton1.Checked)
                             {
                                 if (mio2.mio.aspettasionoperpartirefilm && mio2.mio.multipliwebtv)
@@ -1802,7 +1786,7 @@ namespace ZeroItaTV.Threadx
                             }
                         }
                     }
-                    catch (Exception exx)
+                    catch (Exception)
                     {
 
 
@@ -1897,7 +1881,6 @@ namespace ZeroItaTV.Threadx
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
-                string prg = "";
                 if (content.IndexOf("<META NAME=\"description") >= 0)
                 {
                     content = content.Substring(content.IndexOf("<META NAME=\"description"));
@@ -2214,7 +2197,6 @@ namespace ZeroItaTV.Threadx
                 string content = myStreamReader.ReadToEnd();
                 myStreamReader.Close();
                 objStream.Close();
-                string doc = content;
                 mio.listBox2.Items.Clear();
                 while (content.IndexOf("<td class='G1'>") >= 0)
                 {

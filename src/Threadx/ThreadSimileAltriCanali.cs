@@ -30,7 +30,6 @@ namespace ZeroItaTV.Threadx
         int zz = 1;
         string urlpal = "";
         string canaleguardare = "";
-        bool rec = true;
         List<string> listaparziale = new List<string>();
         List<string> listarisultatiperora = new List<string>();
         /// <summary>
@@ -64,16 +63,8 @@ namespace ZeroItaTV.Threadx
                 WebRequest objWebRequest;
                 WebResponse objWebResponse;
                 StreamReader SourceReader;
-
-                bool canprem = false;
-
-
                 string add = "http://www.primocanale.it/palinsesto.php?id=";
                 DateTime ww = DateTime.Now;
-                if (ww.Day != DateTime.Now.Day)
-                {
-                    canprem = true;
-                }
                 int giornop = 0;
                 if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("sund") >= 0)
                 {
@@ -115,7 +106,6 @@ namespace ZeroItaTV.Threadx
                 // after those of earlier channels.
                 if (zz == 1) listaparziale.Clear();
 
-                string ff = sOut;
                 string orar, progra, ora2, stringa;
 
                 // Each grey span opens a row: its text is the start time, and the text of the next
@@ -162,16 +152,8 @@ namespace ZeroItaTV.Threadx
                 WebRequest objWebRequest;
                 WebResponse objWebResponse;
                 StreamReader SourceReader;
-
-                bool canprem = false;
-
-
                 string add = "http://www.retesole.it/PALINSESTO_ROMA/";
                 DateTime ww = DateTime.Now;
-                if (ww.Day != DateTime.Now.Day)
-                {
-                    canprem = true;
-                }
                 string giornop = "";
                 if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("sund") >= 0)
                 {
@@ -211,7 +193,6 @@ namespace ZeroItaTV.Threadx
                 SourceStream.Close();
                 if (zz == 1) listaparziale.Clear();
 
-                string ff = sOut;
                 // Parsing is limited to the first table whose tag starts with border="0, up to its
                 // closing tag. The two skips pass the header cells before the first row. If a
                 // marker is missing, Substring throws and the catch drops the whole channel, so
@@ -308,13 +289,8 @@ namespace ZeroItaTV.Threadx
                 WebRequest objWebRequest;
                 WebResponse objWebResponse;
                 StreamReader SourceReader;
-                bool canprem = false;
                 string add = "http://www.retesole.it/PALINSESTO_PERUGIA/";
                 DateTime ww = DateTime.Now;
-                if (ww.Day != DateTime.Now.Day)
-                {
-                    canprem = true;
-                }
                 string giornop = "";
                 if (ww.DayOfWeek.ToString().ToLowerInvariant().IndexOf("sund") >= 0)
                 {
@@ -353,7 +329,6 @@ namespace ZeroItaTV.Threadx
                 SourceReader.Close();
                 SourceStream.Close();
                 if (zz == 1) listaparziale.Clear();
-                string ff = sOut;
                 sOut = sOut.Substring(sOut.IndexOf("<table border=\"0"));
                 sOut = sOut.Substring(0, sOut.IndexOf("</table>"));
                 sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
@@ -653,7 +628,7 @@ namespace ZeroItaTV.Threadx
                     sr2.Close();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 //problemi
             }
@@ -1193,7 +1168,6 @@ namespace ZeroItaTV.Threadx
                                             ora = ora.Substring(0, ora.IndexOf("-"));
                                             ora = ora.Replace(" ", "");
                                             finestra = finestra.Substring(0, finestra.IndexOf(" "));
-                                            string cc = canale;
                                             ora = ora.Replace(".", ":");
                                             finestra = finestra.Replace(".", ":");
                                             string ora2 = ora;
@@ -1212,19 +1186,10 @@ namespace ZeroItaTV.Threadx
                                             cndf = int.Parse(finestra2.Substring(0, finestra2.IndexOf(":")));
                                             cndf = int.Parse(finestra2.Substring(finestra2.IndexOf(":") + 1));
                                             DateTime ora3 = DateTime.Now;
-                                            bool dgg = false;
-                                            try
-                                            {
-                                                dgg = true;
-                                            }
-                                            catch
-                                            {
-                                                //problema di parsing orario
-                                            }
                                             // A start before 5:00 belongs to the next calendar
                                             // day, so a 1:30 show is filed in tomorrow's folder,
                                             // unless the pass itself runs before 5:00.
-                                            if (int.Parse(ora2.Substring(0, ora2.IndexOf(":"))) < 5 && ora3.Hour >= 5 && dgg)
+                                            if (int.Parse(ora2.Substring(0, ora2.IndexOf(":"))) < 5 && ora3.Hour >= 5)
                                             {
                                                 //controlla data successiva alla corrente
                                                 ora3 = ora3.AddDays(1);
@@ -1278,7 +1243,6 @@ namespace ZeroItaTV.Threadx
                                                         refg++;
                                                         a56 = "REC " + "|||" + canale + "!$!" + listalettac[refg];
                                                         bool lfv = true;
-                                                        int hshe = 0;
                                                         try
                                                         {
                                                             StreamReader sr = new StreamReader(Program.pr + "\\" + ghgj + "\\canaliagg.txt", true);

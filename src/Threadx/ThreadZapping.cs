@@ -111,8 +111,6 @@ namespace ZeroItaTV.Threadx
                         {
                             stream1 = new StreamReader(Program.pr + "\\nuovicanali.txt");
                             string line = "";
-                            int valore = 0;
-                            List<string> piu = new List<string>();
                             // The file has a channel name on one line and its link on the next.
                             // Reading continues after a match, so a channel listed twice plays
                             // twice.
