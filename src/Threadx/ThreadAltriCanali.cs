@@ -242,7 +242,7 @@ namespace ZeroItaTV.Threadx
                 {
                     datada6am = "giovedi_Roma.htm";
                 }
-                url += datada6am.ToString();
+                url += datada6am;
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
@@ -415,7 +415,7 @@ namespace ZeroItaTV.Threadx
                 {
                     datada6am = "giovedi_Perugia.htm";
                 }
-                url += datada6am.ToString();
+                url += datada6am;
                 WebRequest wreq = WebRequest.Create(url);
                 WebResponse myWebResponse = wreq.GetResponse();
                 objStream = myWebResponse.GetResponseStream();
@@ -1027,7 +1027,7 @@ namespace ZeroItaTV.Threadx
                         int ste = locstr2.IndexOf("\"");
                         string link = locstr2.Substring(0, ste);
                         newstr = "http://it.youtube.com//" + link;
-                        titolo = titolo + "  DuRata --> " + min.ToString() + ":" + sec.ToString();
+                        titolo = titolo + "  DuRata --> " + min + ":" + sec;
                         contaco++;
                         k = -1;
                     }
@@ -1103,7 +1103,7 @@ namespace ZeroItaTV.Threadx
                 kk = dur.IndexOf(":");
                 string min = dur.Substring(0, kk);
                 string sec = dur.Substring(kk + 1, dur.Length - (kk + 1));
-                titolo = titolo + "  DuRata --> " + min.ToString() + ":" + sec.ToString();
+                titolo = titolo + "  DuRata --> " + min + ":" + sec;
                 le = ((int.Parse(min) * 60) + int.Parse(sec)) * 1000;
             }
             catch { }
@@ -1570,8 +1570,7 @@ namespace ZeroItaTV.Threadx
                 mio2.panel1.Visible = true;
                 for (; mio2.panel1.Size.Width < mio2.Size.Width; )
                 {
-                    int a = 12;
-                    mio2.panel1.Size = new System.Drawing.Size((mio2.panel1.Size.Width + a), mio2.panel1.Size.Height);
+                    mio2.panel1.Size = new System.Drawing.Size((mio2.panel1.Size.Width + 12), mio2.panel1.Size.Height);
                     Thread.Sleep(10);
                 }
                 mio2.pannellotubo.setta();
@@ -1607,10 +1606,9 @@ namespace ZeroItaTV.Threadx
                     {
                         foreach (string s3 in mio2.pannellotubo.textBox1.Lines)
                         {
-                            string s4 = s3;
-                            if (s4.IndexOf(s2) >= 0)
+                            if (s3.IndexOf(s2) >= 0)
                             {
-                                val = s4;
+                                val = s3;
                                 valori.Add(val);
                             }
                         }
@@ -1804,7 +1802,6 @@ namespace ZeroItaTV.Threadx
 
         private string trasf(string nnome)
         {
-            string s = "";
             nnome = nnome.Replace("&#8211;", "");
             nnome = nnome.Replace("&#8220;", "");
 
@@ -1861,8 +1858,7 @@ namespace ZeroItaTV.Threadx
             nnome = nnome.Replace("/n", "");
             nnome = nnome.Replace("gggg", "");
 
-            s = nnome;
-            return s;
+            return nnome;
         }
 
         public void vailinkjustin(string urlw, string nomecanale)

@@ -183,7 +183,7 @@ namespace ZeroItaTV.Threadx
                 {
                     giornop = "giovedi_Roma.htm";
                 }
-                add += giornop.ToString();
+                add += giornop;
                 objWebRequest = System.Net.WebRequest.Create(add);
                 objWebResponse = objWebRequest.GetResponse();
                 SourceStream = objWebResponse.GetResponseStream();
@@ -320,7 +320,7 @@ namespace ZeroItaTV.Threadx
                 {
                     giornop = "giovedi_Perugia.htm";
                 }
-                add += giornop.ToString();
+                add += giornop;
                 objWebRequest = System.Net.WebRequest.Create(add);
                 objWebResponse = objWebRequest.GetResponse();
                 SourceStream = objWebResponse.GetResponseStream();
@@ -528,10 +528,7 @@ namespace ZeroItaTV.Threadx
                 
                 if (leg3)
                 {
-                    SourceStream = null;
-                    sOut = "";
-                    string dolz = "";
-                    dolz = urlpal + quup;
+                    string dolz = urlpal + quup;
                     objWebRequest = System.Net.WebRequest.Create(dolz);
                     objWebResponse = objWebRequest.GetResponse();
                     SourceStream = objWebResponse.GetResponseStream();
@@ -1164,32 +1161,29 @@ namespace ZeroItaTV.Threadx
                                             ora = ora.Substring(ora.IndexOf("   ") + 3);
                                             if (ora.IndexOf("-->") >= 0) ora = ora.Substring(ora.IndexOf("-->") + 3);
                                             string finestra = ora.Substring(ora.IndexOf("-") + 2);
-                                            string c5 = finestra.Substring(finestra.IndexOf(" : ")+2);
+                                            string programma = finestra.Substring(finestra.IndexOf(" : ")+2);
                                             ora = ora.Substring(0, ora.IndexOf("-"));
                                             ora = ora.Replace(" ", "");
                                             finestra = finestra.Substring(0, finestra.IndexOf(" "));
                                             ora = ora.Replace(".", ":");
                                             finestra = finestra.Replace(".", ":");
-                                            string ora2 = ora;
-                                            string finestra2 = finestra;
-                                            while (c5.IndexOf(" ") == 0)
+                                            while (programma.IndexOf(" ") == 0)
                                             {
-                                                c5 = c5.Substring(1);
+                                                programma = programma.Substring(1);
                                             }
-                                            string programma = c5;
                                             // These parses only check that both times are integer
                                             // H:MM. A FormatException reaches the outer catch with
                                             // letent false, so the line is skipped without a
                                             // retry.
-                                            int cndf = int.Parse(ora2.Substring(0, ora2.IndexOf(":")));
-                                            cndf = int.Parse(ora2.Substring(ora2.IndexOf(":") + 1));
-                                            cndf = int.Parse(finestra2.Substring(0, finestra2.IndexOf(":")));
-                                            cndf = int.Parse(finestra2.Substring(finestra2.IndexOf(":") + 1));
+                                            int cndf = int.Parse(ora.Substring(0, ora.IndexOf(":")));
+                                            cndf = int.Parse(ora.Substring(ora.IndexOf(":") + 1));
+                                            cndf = int.Parse(finestra.Substring(0, finestra.IndexOf(":")));
+                                            cndf = int.Parse(finestra.Substring(finestra.IndexOf(":") + 1));
                                             DateTime ora3 = DateTime.Now;
                                             // A start before 5:00 belongs to the next calendar
                                             // day, so a 1:30 show is filed in tomorrow's folder,
                                             // unless the pass itself runs before 5:00.
-                                            if (int.Parse(ora2.Substring(0, ora2.IndexOf(":"))) < 5 && ora3.Hour >= 5)
+                                            if (int.Parse(ora.Substring(0, ora.IndexOf(":"))) < 5 && ora3.Hour >= 5)
                                             {
                                                 //controlla data successiva alla corrente
                                                 ora3 = ora3.AddDays(1);
@@ -1223,7 +1217,7 @@ namespace ZeroItaTV.Threadx
                                                         // The pair written is, for example, "21:00 Film
                                                         // |||22:30" followed by "REC |||<matched
                                                         // line>!$!<following line>".
-                                                        string jushb = ora2 + " " + programma + "    |||" + finestra2;
+                                                        string jushb = ora + " " + programma + "    |||" + finestra;
                                                         string a56 = "";
                                                         int refg = 0;
                                                         // This is a substring match over every line of
@@ -1294,7 +1288,7 @@ namespace ZeroItaTV.Threadx
                                                                 lll = "\\italia.txt";
                                                                 break;
                                                         }
-                                                        string jushb = ora2 + " " + programma + "    |||" + finestra2;
+                                                        string jushb = ora + " " + programma + "    |||" + finestra;
                                                         // For the six main channels the second line is just
                                                         // "REC ". The duplicate check therefore reduces to
                                                         // the time/title/end line being present alongside
