@@ -21,13 +21,13 @@ namespace ZeroItaTV.Threadx
         Form1 mio;
         Opzioni mio2;
         /// <summary>
-        /// zz selects the mode. At 1, each fetch method clears listaparziale, stores bare "start -
+        /// The fetch mode. At 1, each fetch method clears listaparziale, stores bare "start -
         /// end : title" entries and adds a now/next block through trovaora. Any other value appends
         /// the entries of every channel to listaparziale, each prefixed by the channel name and
         /// three spaces, and skips trovaora. vaiemostraprogrammitv2 sets it to 2, and nothing shown
         /// sets it back.
         /// </summary>
-        int zz = 1;
+        int modo = 1;
         string urlpal = "";
         string canaleguardare = "";
         List<string> listaparziale = new List<string>();
@@ -104,7 +104,7 @@ namespace ZeroItaTV.Threadx
                 SourceStream.Close();
                 // In mode 1 the list holds only this channel. In mode 2 these entries are appended
                 // after those of earlier channels.
-                if (zz == 1) listaparziale.Clear();
+                if (modo == 1) listaparziale.Clear();
 
                 string orar, progra, ora2, stringa;
 
@@ -128,10 +128,10 @@ namespace ZeroItaTV.Threadx
                         stringa = stringa.Substring(stringa.IndexOf(">") + 1);
                         ora2 = stringa.Substring(0, stringa.IndexOf("<"));
                     }
-                    if (zz == 1) listaparziale.Add(orar + " - " + ora2 + " : " + progra);
+                    if (modo == 1) listaparziale.Add(orar + " - " + ora2 + " : " + progra);
                     else listaparziale.Add(canaleguardare + "   " + orar + " - " + ora2 + " : " + progra);
                 }
-                if (zz == 1) trovaora();
+                if (modo == 1) trovaora();
             }
             catch
             {
@@ -191,7 +191,7 @@ namespace ZeroItaTV.Threadx
                 string sOut = SourceReader.ReadToEnd();
                 SourceReader.Close();
                 SourceStream.Close();
-                if (zz == 1) listaparziale.Clear();
+                if (modo == 1) listaparziale.Clear();
 
                 // Parsing is limited to the first table whose tag starts with border="0, up to its
                 // closing tag. The two skips pass the header cells before the first row. If a
@@ -266,10 +266,10 @@ namespace ZeroItaTV.Threadx
                     if (fgz == "24") progra = progra.Replace("24:", "00:");
                     fgz = stringa.Substring(0, stringa.IndexOf(":"));
                     if (fgz == "24") stringa = stringa.Replace("24:", "00:");
-                    if (zz == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
+                    if (modo == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
                     else listaparziale.Add(canaleguardare + "   " + progra + " - " + stringa + " : " + ora2);
                 }
-                if (zz == 1) trovaora();
+                if (modo == 1) trovaora();
             }
             catch
             {
@@ -328,7 +328,7 @@ namespace ZeroItaTV.Threadx
                 string sOut= SourceReader.ReadToEnd();
                 SourceReader.Close();
                 SourceStream.Close();
-                if (zz == 1) listaparziale.Clear();
+                if (modo == 1) listaparziale.Clear();
                 sOut = sOut.Substring(sOut.IndexOf("<table border=\"0"));
                 sOut = sOut.Substring(0, sOut.IndexOf("</table>"));
                 sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
@@ -382,10 +382,10 @@ namespace ZeroItaTV.Threadx
                     if (fgz.Length < 1) progra += "00";
                     fgz = stringa.Substring(stringa.IndexOf(":") + 1);
                     if (fgz.Length < 1) stringa += "00";
-                    if (zz == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
+                    if (modo == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
                     else listaparziale.Add(canaleguardare + "   " + progra + " - " + stringa + " : " + ora2);
                 }
-                if (zz == 1) trovaora();
+                if (modo == 1) trovaora();
             }
             catch
             {
@@ -543,7 +543,7 @@ namespace ZeroItaTV.Threadx
                 string progra = "";
                 string progra2 = "";
                 string ora1 = "";
-                if (zz == 1) listaparziale.Clear();
+                if (modo == 1) listaparziale.Clear();
                 // Each time cell begins with this td marker, and each iteration consumes two
                 // cells. Moving 2 characters past the marker makes the next search find the
                 // following cell. ff is cut at the next marker so that the title search stays
@@ -566,7 +566,7 @@ namespace ZeroItaTV.Threadx
                     // to close it.
                     if (ora1 != "")
                     {
-                        if (zz == 1) listaparziale.Add(ora1 + " - " + orar + " : " + progra);
+                        if (modo == 1) listaparziale.Add(ora1 + " - " + orar + " : " + progra);
                         else listaparziale.Add(canaleguardare + "   " + ora1 + " - " + orar + " : " + progra);
                     }
                     // A title is either inside a linktabella link, after its bold tag, or inside
@@ -608,11 +608,11 @@ namespace ZeroItaTV.Threadx
                         }
                         progra = ff.Substring(0, ff.IndexOf("<"));
                         progra = progra.Replace("&quot;", "\"");
-                        if (zz == 1) listaparziale.Add(orar + " - " + ora1 + " : " + progra2);
+                        if (modo == 1) listaparziale.Add(orar + " - " + ora1 + " : " + progra2);
                         else listaparziale.Add(canaleguardare + "   " + orar + " - " + ora1 + " : " + progra2);
                     }
                 }
-                if (zz == 1) trovaora();
+                if (modo == 1) trovaora();
                 // The cache is written only when no file exists, meaning after a fresh download,
                 // with the day number of the page (yesterday's before 5:00) and the unparsed page.
                 // A failed download or parse throws before this point, so nothing is cached.
@@ -640,7 +640,7 @@ namespace ZeroItaTV.Threadx
         {
             try 
             {
-                zz = 2;
+                modo = 2;
                 try
                 {
 
@@ -927,7 +927,7 @@ namespace ZeroItaTV.Threadx
                 {
                     try
                     {
-                        // This pass relies on zz still being 1, so that each fetch calls trovaora
+                        // This pass relies on modo still being 1, so that each fetch calls trovaora
                         // and fills listarisultatiperora.
                         int numRec = 27;
                         listarisultatiperora.Clear();
