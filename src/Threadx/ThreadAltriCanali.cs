@@ -164,9 +164,9 @@ namespace ZeroItaTV.Threadx
                 {
                     content = content.Substring(content.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
                     content = content.Substring(content.IndexOf(">") + 1);
-                    string titolo = content.Substring(0, content.IndexOf("<"));
-                    content = content.Substring(content.IndexOf(">") + 1);
                     string orario1 = content.Substring(0, content.IndexOf("<"));
+                    content = content.Substring(content.IndexOf(">") + 1);
+                    string titolo = content.Substring(0, content.IndexOf("<"));
                     string orario2 = "6:00";
                     if (content.IndexOf("<span style=\"background-color:#dedede;color:black;\">") >= 0)
                     {
@@ -177,12 +177,12 @@ namespace ZeroItaTV.Threadx
                     }
 
                     if (rec)
-                        mio.listBox2.Items.Add(titolo + " - " + orario2 + " : " + orario1);
+                        mio.listBox2.Items.Add(orario1 + " - " + orario2 + " : " + titolo);
                     else
                     {
                         if (mio2.palinsesto)
-                            mio2.listBox2.Items.Add(titolo + " - " + orario2 + " : " + orario1);
-                        else mio2.listBox3.Items.Add(titolo + " - " + orario2 + " : " + orario1);
+                            mio2.listBox2.Items.Add(orario1 + " - " + orario2 + " : " + titolo);
+                        else mio2.listBox3.Items.Add(orario1 + " - " + orario2 + " : " + titolo);
                     }
                 }
 

@@ -106,7 +106,7 @@ namespace ZeroItaTV.Threadx
                 // after those of earlier channels.
                 if (modo == 1) listaparziale.Clear();
 
-                string orar, progra, ora2, stringa;
+                string orario1, titolo, orario2, tmp;
 
                 // Each grey span opens a row: its text is the start time, and the text of the next
                 // tag is the title. The +1 moves past the marker so the next search finds the
@@ -115,21 +115,21 @@ namespace ZeroItaTV.Threadx
                 {
                     sOut = sOut.Substring(sOut.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
                     sOut = sOut.Substring(sOut.IndexOf(">") + 1);
-                    orar = sOut.Substring(0, sOut.IndexOf("<"));
+                    orario1 = sOut.Substring(0, sOut.IndexOf("<"));
                     sOut = sOut.Substring(sOut.IndexOf(">") + 1);
-                    progra = sOut.Substring(0, sOut.IndexOf("<"));
+                    titolo = sOut.Substring(0, sOut.IndexOf("<"));
                     // A row ends where the next row starts. The last row has no next row and ends
                     // at 6:00.
-                    ora2 = "6:00";
+                    orario2 = "6:00";
                     if (sOut.IndexOf("<span style=\"background-color:#dedede;color:black;\">") >= 0)
                     {
-                        stringa = sOut;
-                        stringa = stringa.Substring(stringa.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
-                        stringa = stringa.Substring(stringa.IndexOf(">") + 1);
-                        ora2 = stringa.Substring(0, stringa.IndexOf("<"));
+                        tmp = sOut;
+                        tmp = tmp.Substring(tmp.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
+                        tmp = tmp.Substring(tmp.IndexOf(">") + 1);
+                        orario2 = tmp.Substring(0, tmp.IndexOf("<"));
                     }
-                    if (modo == 1) listaparziale.Add(orar + " - " + ora2 + " : " + progra);
-                    else listaparziale.Add(canaleguardare + "   " + orar + " - " + ora2 + " : " + progra);
+                    if (modo == 1) listaparziale.Add(orario1 + " - " + orario2 + " : " + titolo);
+                    else listaparziale.Add(canaleguardare + "   " + orario1 + " - " + orario2 + " : " + titolo);
                 }
                 if (modo == 1) trovaora();
             }
@@ -141,8 +141,7 @@ namespace ZeroItaTV.Threadx
 
 
         /// <summary>
-        /// The weekday picks a file name. In this parser progra holds the start time and ora2 holds
-        /// the title.
+        /// The weekday picks a file name.
         /// </summary>
         public void vairetesoleroma() 
         {
@@ -201,73 +200,73 @@ namespace ZeroItaTV.Threadx
                 sOut = sOut.Substring(0, sOut.IndexOf("</table>"));
                 sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
                 sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
-                string orar, progra, ora2, stringa;
-                string ckpc, a4;
+                string tmp, orario1, titolo, orario2;
+                string tmp2, orario3;
 
                 while (sOut.IndexOf("</tr>") >= 0)
                 {
                     sOut = sOut.Substring(sOut.IndexOf("<tr>") + 1);
-                    orar = sOut.Substring(0, sOut.IndexOf("</tr>"));
+                    tmp = sOut.Substring(0, sOut.IndexOf("</tr>"));
                     sOut = sOut.Substring(sOut.IndexOf("</tr>") + 1);
-                    orar = orar.Substring(orar.IndexOf("<font face") + 1);
-                    progra = "";
+                    tmp = tmp.Substring(tmp.IndexOf("<font face") + 1);
+                    orario1 = "";
                     // Text fragments are joined until they reach three characters, so a time split
                     // across tags, such as "21" then ".30", is read as one value.
-                    while (progra.Length < 3)
+                    while (orario1.Length < 3)
                     {
-                        orar = orar.Substring(orar.IndexOf(">") + 1);
-                        progra += orar.Substring(0, orar.IndexOf("<"));
+                        tmp = tmp.Substring(tmp.IndexOf(">") + 1);
+                        orario1 += tmp.Substring(0, tmp.IndexOf("<"));
                     }
-                    orar = orar.Substring(orar.IndexOf("<font face"));
-                    ora2 = "";
+                    tmp = tmp.Substring(tmp.IndexOf("<font face"));
+                    titolo = "";
                     // Whitespace-only text between tags is discarded. Line breaks and tabs are
                     // stripped, and a run of four spaces resets the value, so the loop moves tag
                     // by tag until it finds a title of three or more characters.
-                    while (ora2.Length < 3)
+                    while (titolo.Length < 3)
                     {
-                        orar = orar.Substring(orar.IndexOf(">") + 1);
-                        ora2 = orar.Substring(0, orar.IndexOf("<"));
-                        ora2 = ora2.Replace("\r", "");
-                        ora2 = ora2.Replace("\n", "");
-                        ora2 = ora2.Replace("\t", "");
-                        if (ora2.IndexOf("    ") >= 0) ora2 = "";
+                        tmp = tmp.Substring(tmp.IndexOf(">") + 1);
+                        titolo = tmp.Substring(0, tmp.IndexOf("<"));
+                        titolo = titolo.Replace("\r", "");
+                        titolo = titolo.Replace("\n", "");
+                        titolo = titolo.Replace("\t", "");
+                        if (titolo.IndexOf("    ") >= 0) titolo = "";
                     }
                     // This is the end time for the last row, when no further row exists.
-                    stringa = "7:00";
+                    orario2 = "7:00";
                     if (sOut.IndexOf("<tr>") >= 0)
                     {
-                        ckpc = sOut;
-                        ckpc = ckpc.Substring(ckpc.IndexOf("<tr>") + 1);
-                        ckpc = ckpc.Substring(ckpc.IndexOf("<font face") + 1);
-                        a4 = "";
-                        while (a4.Length < 3)
+                        tmp2 = sOut;
+                        tmp2 = tmp2.Substring(tmp2.IndexOf("<tr>") + 1);
+                        tmp2 = tmp2.Substring(tmp2.IndexOf("<font face") + 1);
+                        orario3 = "";
+                        while (orario3.Length < 3)
                         {
-                            ckpc = ckpc.Substring(ckpc.IndexOf(">") + 1);
-                            a4 += ckpc.Substring(0, ckpc.IndexOf("<"));
+                            tmp2 = tmp2.Substring(tmp2.IndexOf(">") + 1);
+                            orario3 += tmp2.Substring(0, tmp2.IndexOf("<"));
                         }
-                        stringa = a4;
+                        orario2 = orario3;
                     }
                     // Times are normalised: "21.30" becomes "21:30", "9" becomes "9:00" and "21."
                     // becomes "21:00".
-                    progra = progra.Replace(".", ":");
-                    stringa = stringa.Replace(".", ":");
-                    progra = progra.Replace(" ", "");
-                    stringa = stringa.Replace(" ", "");
-                    if (progra.IndexOf(":") < 0) progra += ":00";
-                    if (progra.IndexOf(":") < 0) progra += ":00";
-                    if (stringa.IndexOf(":") < 0) stringa += ":00";
-                    string fgz = progra.Substring(progra.IndexOf(":") + 1);
-                    if (fgz.Length < 1) progra += "00";
-                    fgz = stringa.Substring(stringa.IndexOf(":") + 1);
-                    if (fgz.Length < 1) stringa += "00";
+                    orario1 = orario1.Replace(".", ":");
+                    orario2 = orario2.Replace(".", ":");
+                    orario1 = orario1.Replace(" ", "");
+                    orario2 = orario2.Replace(" ", "");
+                    if (orario1.IndexOf(":") < 0) orario1 += ":00";
+                    if (orario1.IndexOf(":") < 0) orario1 += ":00";
+                    if (orario2.IndexOf(":") < 0) orario2 += ":00";
+                    string minuti = orario1.Substring(orario1.IndexOf(":") + 1);
+                    if (minuti.Length < 1) orario1 += "00";
+                    minuti = orario2.Substring(orario2.IndexOf(":") + 1);
+                    if (minuti.Length < 1) orario2 += "00";
                     // An hour of 24 is rewritten as 00, so 24:15 becomes 00:15, which trovaora
                     // then treats as after midnight.
-                    fgz = progra.Substring(0, progra.IndexOf(":"));
-                    if (fgz == "24") progra = progra.Replace("24:", "00:");
-                    fgz = stringa.Substring(0, stringa.IndexOf(":"));
-                    if (fgz == "24") stringa = stringa.Replace("24:", "00:");
-                    if (modo == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
-                    else listaparziale.Add(canaleguardare + "   " + progra + " - " + stringa + " : " + ora2);
+                    string ore = orario1.Substring(0, orario1.IndexOf(":"));
+                    if (ore == "24") orario1 = orario1.Replace("24:", "00:");
+                    ore = orario2.Substring(0, orario2.IndexOf(":"));
+                    if (ore == "24") orario2 = orario2.Replace("24:", "00:");
+                    if (modo == 1) listaparziale.Add(orario1 + " - " + orario2 + " : " + titolo);
+                    else listaparziale.Add(canaleguardare + "   " + orario1 + " - " + orario2 + " : " + titolo);
                 }
                 if (modo == 1) trovaora();
             }
@@ -332,58 +331,58 @@ namespace ZeroItaTV.Threadx
                 sOut = sOut.Substring(sOut.IndexOf("<table border=\"0"));
                 sOut = sOut.Substring(0, sOut.IndexOf("</table>"));
                 sOut = sOut.Substring(sOut.IndexOf("<font face") + 1);
-                string orar, progra, ora2, stringa;
-                string ckpc,a4;
+                string tmp, orario1, titolo, orario2;
+                string tmp2,orario3;
                 while (sOut.IndexOf("</tr>") >= 0)
                 {
                     sOut = sOut.Substring(sOut.IndexOf("<tr>") + 1);
-                    orar = sOut.Substring(0, sOut.IndexOf("</tr>"));
+                    tmp = sOut.Substring(0, sOut.IndexOf("</tr>"));
                     sOut = sOut.Substring(sOut.IndexOf("</tr>") + 1);
-                    orar = orar.Substring(orar.IndexOf("<font face") + 1);
-                    progra = "";
-                    while (progra.Length < 3)
+                    tmp = tmp.Substring(tmp.IndexOf("<font face") + 1);
+                    orario1 = "";
+                    while (orario1.Length < 3)
                     {
-                        orar = orar.Substring(orar.IndexOf(">") + 1);
-                        progra += orar.Substring(0, orar.IndexOf("<"));
+                        tmp = tmp.Substring(tmp.IndexOf(">") + 1);
+                        orario1 += tmp.Substring(0, tmp.IndexOf("<"));
                     }
-                    orar = orar.Substring(orar.IndexOf("<font face"));
-                    ora2 = "";
-                    while (ora2.Length < 3)
+                    tmp = tmp.Substring(tmp.IndexOf("<font face"));
+                    titolo = "";
+                    while (titolo.Length < 3)
                     {
-                        orar = orar.Substring(orar.IndexOf(">") + 1);
-                        ora2 = orar.Substring(0, orar.IndexOf("<"));
-                        ora2 = ora2.Replace("\r", "");
-                        ora2 = ora2.Replace("\n", "");
-                        ora2 = ora2.Replace("\t", "");
-                        if (ora2.IndexOf("    ") >= 0) ora2 = "";
+                        tmp = tmp.Substring(tmp.IndexOf(">") + 1);
+                        titolo = tmp.Substring(0, tmp.IndexOf("<"));
+                        titolo = titolo.Replace("\r", "");
+                        titolo = titolo.Replace("\n", "");
+                        titolo = titolo.Replace("\t", "");
+                        if (titolo.IndexOf("    ") >= 0) titolo = "";
                     }
-                    stringa = "7:00";
+                    orario2 = "7:00";
                     if (sOut.IndexOf("<tr>") >= 0)
                     {
-                        ckpc = sOut;
-                        ckpc = ckpc.Substring(ckpc.IndexOf("<tr>") + 1);
-                        ckpc = ckpc.Substring(ckpc.IndexOf("<font face") + 1);
-                        a4 = "";
-                        while (a4.Length < 3)
+                        tmp2 = sOut;
+                        tmp2 = tmp2.Substring(tmp2.IndexOf("<tr>") + 1);
+                        tmp2 = tmp2.Substring(tmp2.IndexOf("<font face") + 1);
+                        orario3 = "";
+                        while (orario3.Length < 3)
                         {
-                            ckpc = ckpc.Substring(ckpc.IndexOf(">") + 1);
-                            a4 += ckpc.Substring(0, ckpc.IndexOf("<"));
+                            tmp2 = tmp2.Substring(tmp2.IndexOf(">") + 1);
+                            orario3 += tmp2.Substring(0, tmp2.IndexOf("<"));
                         }
-                        stringa = a4;
+                        orario2 = orario3;
                     }
-                    progra = progra.Replace(".", ":");
-                    stringa = stringa.Replace(".", ":");
-                    progra = progra.Replace(" ", "");
-                    stringa = stringa.Replace(" ", "");
-                    if (progra.IndexOf(":") < 0) progra += ":00";
-                    if (progra.IndexOf(":") < 0) progra += ":00";
-                    if (stringa.IndexOf(":") < 0) stringa += ":00";
-                    string fgz = progra.Substring(progra.IndexOf(":") + 1);
-                    if (fgz.Length < 1) progra += "00";
-                    fgz = stringa.Substring(stringa.IndexOf(":") + 1);
-                    if (fgz.Length < 1) stringa += "00";
-                    if (modo == 1) listaparziale.Add(progra + " - " + stringa + " : " + ora2);
-                    else listaparziale.Add(canaleguardare + "   " + progra + " - " + stringa + " : " + ora2);
+                    orario1 = orario1.Replace(".", ":");
+                    orario2 = orario2.Replace(".", ":");
+                    orario1 = orario1.Replace(" ", "");
+                    orario2 = orario2.Replace(" ", "");
+                    if (orario1.IndexOf(":") < 0) orario1 += ":00";
+                    if (orario1.IndexOf(":") < 0) orario1 += ":00";
+                    if (orario2.IndexOf(":") < 0) orario2 += ":00";
+                    string minuti = orario1.Substring(orario1.IndexOf(":") + 1);
+                    if (minuti.Length < 1) orario1 += "00";
+                    minuti = orario2.Substring(orario2.IndexOf(":") + 1);
+                    if (minuti.Length < 1) orario2 += "00";
+                    if (modo == 1) listaparziale.Add(orario1 + " - " + orario2 + " : " + titolo);
+                    else listaparziale.Add(canaleguardare + "   " + orario1 + " - " + orario2 + " : " + titolo);
                 }
                 if (modo == 1) trovaora();
             }
