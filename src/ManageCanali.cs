@@ -96,27 +96,27 @@ namespace ZeroDesktopTV
         {
             try
             {
-                int x2 = 0;
+                int indice = 0;
                 DateTime mydate = DateTime.Now;
-                foreach (object xc in voci)
+                foreach (object voce in voci)
                 {
-                    string ckpc = xc.ToString();
-                    string curcur = ckpc.Substring(0, ckpc.IndexOf("-") - 1).Replace(".", ":");
-                    int ore = int.Parse(curcur.Substring(0, curcur.IndexOf(":")));
-                    int minu = int.Parse(curcur.Substring(curcur.IndexOf(":") + 1));
+                    string testo = voce.ToString();
+                    string inizio = testo.Substring(0, testo.IndexOf("-") - 1).Replace(".", ":");
+                    int ore = int.Parse(inizio.Substring(0, inizio.IndexOf(":")));
+                    int minuti = int.Parse(inizio.Substring(inizio.IndexOf(":") + 1));
                     if (ore < 5 || mydate.Hour >= 5)
                     {
                         if (ore < 5 && mydate.Hour >= 5) break;
                         if (mydate.Hour == ore)
                         {
-                            if (mydate.Minute < minu) break;
+                            if (mydate.Minute < minuti) break;
                         }
                         else if (mydate.Hour < ore) break;
                     }
-                    x2++;
+                    indice++;
                 }
-                if (x2 > 0) x2--;
-                return x2;
+                if (indice > 0) indice--;
+                return indice;
             }
             catch
             {
@@ -128,21 +128,21 @@ namespace ZeroDesktopTV
         {
             if (palinsesto)
             {
-                int x2 = indiceora(listBox2.Items);
-                if (x2 >= 0 && x2 < listBox2.Items.Count) listBox2.SelectedIndex = x2;
+                int indice = indiceora(listBox2.Items);
+                if (indice >= 0 && indice < listBox2.Items.Count) listBox2.SelectedIndex = indice;
                 return;
             }
             try
             {
-                int x2 = indiceora(listBox3.Items);
-                if (x2 < 0) return;
+                int indice = indiceora(listBox3.Items);
+                if (indice < 0) return;
                 listBox2.Items.Add("*** " + canaleguardare + " ***");
-                listBox2.Items.Add(canaleguardare + "   PROGRAMMA ATTUALE --> " + listBox3.Items[x2]);
-                if (x2 + 1 < listBox3.Items.Count)
+                listBox2.Items.Add(canaleguardare + "   PROGRAMMA ATTUALE --> " + listBox3.Items[indice]);
+                if (indice + 1 < listBox3.Items.Count)
                 {
-                    listBox2.Items.Add(canaleguardare + "   A SEGUIRE --> " + listBox3.Items[x2 + 1]);
-                    if (x2 + 2 < listBox3.Items.Count)
-                        listBox2.Items.Add(canaleguardare + "   A SEGUIRE --> " + listBox3.Items[x2 + 2]);
+                    listBox2.Items.Add(canaleguardare + "   A SEGUIRE --> " + listBox3.Items[indice + 1]);
+                    if (indice + 2 < listBox3.Items.Count)
+                        listBox2.Items.Add(canaleguardare + "   A SEGUIRE --> " + listBox3.Items[indice + 2]);
                 }
                 listBox2.Items.Add("");
             }

@@ -23,8 +23,8 @@ namespace ZeroDesktopTV
         /// </summary>
         public void trovaora()
         {
-            int x2 = ManageCanali.indiceora(listBox2.Items);
-            if (x2 >= 0 && x2 < listBox2.Items.Count) listBox2.SelectedIndex = x2;
+            int indice = ManageCanali.indiceora(listBox2.Items);
+            if (indice >= 0 && indice < listBox2.Items.Count) listBox2.SelectedIndex = indice;
         }
 
         /// <summary>

@@ -401,21 +401,21 @@ namespace ZeroItaTV.Threadx
         {
             try
             {
-                int x2 = 0;
-                foreach (object xc in listaparziale)
+                int indice = 0;
+                foreach (object voce in listaparziale)
                 {
-                    string ckpc = xc.ToString();
-                    string curcur = ckpc.Substring(0, ckpc.IndexOf("-")-1).Replace(".", ":");
+                    string testo = voce.ToString();
+                    string inizio = testo.Substring(0, testo.IndexOf("-")-1).Replace(".", ":");
                     // If a start isn't H:MM, int.Parse throws and the catch adds nothing for this
                     // channel.
-                    int ore = int.Parse(curcur.Substring(0, curcur.IndexOf(":")));
-                    int minu = int.Parse(curcur.Substring(curcur.IndexOf(":") + 1));
+                    int ore = int.Parse(inizio.Substring(0, inizio.IndexOf(":")));
+                    int minuti = int.Parse(inizio.Substring(inizio.IndexOf(":") + 1));
                     DateTime mydate = DateTime.Now;
                     // Hours below 5 count as after midnight, at the end of the broadcast day. At
                     // 21:10, with starts 06:00, 20:30, 21:00, 21:40, the loop breaks at 21:40 with
-                    // x2 = 3. At 02:00, with starts 20:00, 23:00, 01:00, 02:30, the evening
-                    // entries are passed over and the loop breaks at 02:30 with x2 = 3. During the
-                    // day, the first after-midnight entry stops the scan.
+                    // indice = 3. At 02:00, with starts 20:00, 23:00, 01:00, 02:30, the evening
+                    // entries are passed over and the loop breaks at 02:30 with indice = 3. During
+                    // the day, the first after-midnight entry stops the scan.
                     if (ore < 5 || mydate.Hour >= 5)
                     {
                         if (ore < 5 && mydate.Hour >= 5)
@@ -424,7 +424,7 @@ namespace ZeroItaTV.Threadx
                         }
                         if (mydate.Hour == ore)
                         {
-                            if (mydate.Minute < minu)
+                            if (mydate.Minute < minuti)
                             {
                                 break;
                             }
@@ -437,23 +437,23 @@ namespace ZeroItaTV.Threadx
                             }
                         }
                     }
-                    x2++;
+                    indice++;
                 }
                 // This steps back from the first entry that hasn't started yet to the last one
                 // that has: index 2 in both examples above, which is 21:00 and 01:00. If nothing
-                // breaks, x2 equals Count and this lands on the last entry.
-                if (x2 > 0) x2--;
+                // breaks, indice equals Count and this lands on the last entry.
+                if (indice > 0) indice--;
                 // Each block is a header, the current entry, up to two following entries and a
                 // blank line. With an empty list the header is added and the indexing below
                 // throws, so the block ends after the header.
                 listarisultatiperora.Add("*** "+canaleguardare+" ***");
-                listarisultatiperora.Add(canaleguardare+"   PROGRAMMA ATTUALE --> " + listaparziale[x2]);
-                if (x2 + 1 < listaparziale.Count)
+                listarisultatiperora.Add(canaleguardare+"   PROGRAMMA ATTUALE --> " + listaparziale[indice]);
+                if (indice + 1 < listaparziale.Count)
                 {
-                    listarisultatiperora.Add(canaleguardare + "   A SEGUIRE --> " + listaparziale[x2 + 1]);
-                    if (x2 + 2 < listaparziale.Count)
+                    listarisultatiperora.Add(canaleguardare + "   A SEGUIRE --> " + listaparziale[indice + 1]);
+                    if (indice + 2 < listaparziale.Count)
                     {
-                        listarisultatiperora.Add(canaleguardare + "   A SEGUIRE --> " + listaparziale[x2 + 2]);
+                        listarisultatiperora.Add(canaleguardare + "   A SEGUIRE --> " + listaparziale[indice + 2]);
                     }
                 }
                 listarisultatiperora.Add("");
