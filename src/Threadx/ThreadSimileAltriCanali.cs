@@ -473,8 +473,8 @@ namespace ZeroItaTV.Threadx
             try
             {
                 DateTime mydate = DateTime.Now;
-                string quup = "";
-                bool cpor = false;
+                string prms = "";
+                bool ieri = false;
                 // Before 5:00 the broadcast day is still yesterday's, so yesterday's page is
                 // requested with ?g= followed by a two-digit day, a two-digit month and the year.
                 // Day 2, month 3 gives ?g=0203 followed by the year.
@@ -484,51 +484,51 @@ namespace ZeroItaTV.Threadx
                     string mm1 = mydate.AddDays(-1).Month.ToString();
                     if (mydate.AddDays(-1).Day < 10) gg1 = "0" + gg1;
                     if (mydate.AddDays(-1).Month < 10) mm1 = "0" + mm1;
-                    quup = "?g=" + gg1 + mm1 + mydate.AddDays(-1).Year.ToString();
-                    cpor = true;
+                    prms = "?g=" + gg1 + mm1 + mydate.AddDays(-1).Year.ToString();
+                    ieri = true;
                 }
                 // The cache file lives in the user's internet cache folder and is named after the
                 // channel, with spaces turned into underscores and apostrophes removed: "Rete 4"
                 // becomes "Rete_4". Its first line is the day of the month of the page it holds,
                 // and the rest is the unparsed page.
-                string chiuy = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
-                string lw = canaleguardare.Replace(" ", "_");
-                lw = lw.Replace("'", "");
-                string he = "";
-                bool leg3 = true;
-                if (System.IO.File.Exists(chiuy + "\\" + lw))
+                string cartellacache = System.Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+                string filecache = canaleguardare.Replace(" ", "_");
+                filecache = filecache.Replace("'", "");
+                string salvata = "";
+                bool scaricare = true;
+                if (System.IO.File.Exists(cartellacache + "\\" + filecache))
                 {
-                    StreamReader srr = new StreamReader(chiuy + "\\" + lw);
-                    string r1 = srr.ReadLine();
+                    StreamReader srr = new StreamReader(cartellacache + "\\" + filecache);
+                    string giornosalvato = srr.ReadLine();
                     string day = System.DateTime.Now.Day.ToString();
                     // A cached page is reused only when its first line equals today's day number
                     // and the hour is 7 or later. In every other case the file is deleted and the
                     // page is downloaded again.
-                    if (r1 == day)
+                    if (giornosalvato == day)
                     {
-                        if (System.DateTime.Now.Hour > 6) leg3 = false;
+                        if (System.DateTime.Now.Hour > 6) scaricare = false;
                     }
                     //preleggere
-                    if (!leg3)
+                    if (!scaricare)
                     {
-                        he = srr.ReadToEnd();
+                        salvata = srr.ReadToEnd();
                     }
                     srr.Close();
-                    if (leg3)
+                    if (scaricare)
                     {
-                        System.IO.File.Delete(chiuy + "\\" + lw);
+                        System.IO.File.Delete(cartellacache + "\\" + filecache);
                     }
                 }
                 Stream SourceStream = null;
                 WebRequest objWebRequest;
                 WebResponse objWebResponse;
                 StreamReader SourceReader;
-                string sOut = he;
+                string sOut = salvata;
                 
-                if (leg3)
+                if (scaricare)
                 {
-                    string dolz = urlpal + quup;
-                    objWebRequest = System.Net.WebRequest.Create(dolz);
+                    string url = urlpal + prms;
+                    objWebRequest = System.Net.WebRequest.Create(url);
                     objWebResponse = objWebRequest.GetResponse();
                     SourceStream = objWebResponse.GetResponseStream();
                     SourceReader = new System.IO.StreamReader(SourceStream, Encoding.UTF8);
@@ -537,7 +537,7 @@ namespace ZeroItaTV.Threadx
                     SourceStream.Close();
                 }
                 string ff = sOut;
-                string gg = sOut;
+                string pagina = sOut;
                 string orar = "";
                 string progra = "";
                 string progra2 = "";
@@ -615,12 +615,12 @@ namespace ZeroItaTV.Threadx
                 // The cache is written only when no file exists, meaning after a fresh download,
                 // with the day number of the page (yesterday's before 5:00) and the unparsed page.
                 // A failed download or parse throws before this point, so nothing is cached.
-                if (!System.IO.File.Exists(chiuy + "\\" + lw))
+                if (!System.IO.File.Exists(cartellacache + "\\" + filecache))
                 {
-                    StreamWriter sr2 = new StreamWriter(chiuy + "\\" + lw);
-                    string r2 = (cpor ? mydate.AddDays(-1) : mydate).Day.ToString();
-                    sr2.WriteLine(r2);
-                    sr2.Write(gg);
+                    StreamWriter sr2 = new StreamWriter(cartellacache + "\\" + filecache);
+                    string giornopagina = (ieri ? mydate.AddDays(-1) : mydate).Day.ToString();
+                    sr2.WriteLine(giornopagina);
+                    sr2.Write(pagina);
                     sr2.Close();
                 }
             }
