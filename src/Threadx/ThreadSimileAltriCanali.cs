@@ -1137,21 +1137,21 @@ namespace ZeroItaTV.Threadx
                                 foreach (string cf in extra3)
                                 {
                                     string lu = cf;
-                                    bool letent=true;
-                                    int quanb=0;
-                                    // Any exception in the write block below sets letent, so the
-                                    // whole line is parsed and written again. quanb caps this at
+                                    bool riprova=true;
+                                    int tentativi=0;
+                                    // Any exception in the write block below sets riprova, so the
+                                    // whole line is parsed and written again. tentativi caps this at
                                     // 101 attempts in total. The same applies when no line in
                                     // listalettac names the channel, because the companion index
                                     // then runs past the end of the list.
-                                    while(letent)
+                                    while(riprova)
                                     {
-                                        letent=false;
+                                        riprova=false;
                                         try
                                         {
                                             // Worked parse: "Rete 4   PROGRAMMA ATTUALE --> 21:00
                                             // - 22:30 : Film" gives canale "Rete 4", ora "21:00",
-                                            // finestra "22:30" and programma "Film". The title is
+                                            // fine "22:30" and programma "Film". The title is
                                             // taken after the " : " that follows the end, so a
                                             // title containing ":" is kept whole.
                                             string canale = lu;
@@ -1159,168 +1159,168 @@ namespace ZeroItaTV.Threadx
                                             string ora = lu;
                                             ora = ora.Substring(ora.IndexOf("   ") + 3);
                                             if (ora.IndexOf("-->") >= 0) ora = ora.Substring(ora.IndexOf("-->") + 3);
-                                            string finestra = ora.Substring(ora.IndexOf("-") + 2);
-                                            string programma = finestra.Substring(finestra.IndexOf(" : ")+2);
+                                            string fine = ora.Substring(ora.IndexOf("-") + 2);
+                                            string programma = fine.Substring(fine.IndexOf(" : ")+2);
                                             ora = ora.Substring(0, ora.IndexOf("-"));
                                             ora = ora.Replace(" ", "");
-                                            finestra = finestra.Substring(0, finestra.IndexOf(" "));
+                                            fine = fine.Substring(0, fine.IndexOf(" "));
                                             ora = ora.Replace(".", ":");
-                                            finestra = finestra.Replace(".", ":");
+                                            fine = fine.Replace(".", ":");
                                             while (programma.IndexOf(" ") == 0)
                                             {
                                                 programma = programma.Substring(1);
                                             }
                                             // These parses only check that both times are integer
                                             // H:MM. A FormatException reaches the outer catch with
-                                            // letent false, so the line is skipped without a
+                                            // riprova false, so the line is skipped without a
                                             // retry.
-                                            int cndf = int.Parse(ora.Substring(0, ora.IndexOf(":")));
-                                            cndf = int.Parse(ora.Substring(ora.IndexOf(":") + 1));
-                                            cndf = int.Parse(finestra.Substring(0, finestra.IndexOf(":")));
-                                            cndf = int.Parse(finestra.Substring(finestra.IndexOf(":") + 1));
-                                            DateTime ora3 = DateTime.Now;
+                                            int verifica = int.Parse(ora.Substring(0, ora.IndexOf(":")));
+                                            verifica = int.Parse(ora.Substring(ora.IndexOf(":") + 1));
+                                            verifica = int.Parse(fine.Substring(0, fine.IndexOf(":")));
+                                            verifica = int.Parse(fine.Substring(fine.IndexOf(":") + 1));
+                                            DateTime giorno = DateTime.Now;
                                             // A start before 5:00 belongs to the next calendar
                                             // day, so a 1:30 show is filed in tomorrow's folder,
                                             // unless the pass itself runs before 5:00.
-                                            if (int.Parse(ora.Substring(0, ora.IndexOf(":"))) < 5 && ora3.Hour >= 5)
+                                            if (int.Parse(ora.Substring(0, ora.IndexOf(":"))) < 5 && giorno.Hour >= 5)
                                             {
                                                 //controlla data successiva alla corrente
-                                                ora3 = ora3.AddDays(1);
+                                                giorno = giorno.AddDays(1);
                                             }
                                             if (programma != "")
                                             {
                                                 // The folder name is day_month_year without zero
                                                 // padding: day 5, month 3 gives "5_3_" followed by
                                                 // the year, under Program.pr.
-                                                string ghgj = ora3.Day.ToString() + "_" + ora3.Month.ToString() + "_" + ora3.Year.ToString();
-                                                if (!Directory.Exists(Program.pr+"\\"+ghgj))
+                                                string cartella = giorno.Day.ToString() + "_" + giorno.Month.ToString() + "_" + giorno.Year.ToString();
+                                                if (!Directory.Exists(Program.pr+"\\"+cartella))
                                                 {
-                                                    Directory.CreateDirectory(Program.pr+"\\"+ghgj);
+                                                    Directory.CreateDirectory(Program.pr+"\\"+cartella);
                                                 }
                                                 try
                                                 {
-                                                    int qcan = 0;
+                                                    int numerocanale = 0;
                                                     // The six listed channels each have their own file
                                                     // per day. Every other channel goes to
                                                     // canaliagg.txt, together with a line identifying
                                                     // the channel from listalettac.
-                                                    if (canale == "Rai 1") qcan = 1;
-                                                    else if (canale == "Rai 2") qcan = 2;
-                                                    else if (canale == "Rai 3") qcan = 3;
-                                                    else if (canale == "Rete 4") qcan = 4;
-                                                    else if (canale == "Canale 5") qcan = 5;
-                                                    else if (canale == "Italia 1") qcan = 6;
-                                                    else qcan = 10;
-                                                    if (qcan > 7)
+                                                    if (canale == "Rai 1") numerocanale = 1;
+                                                    else if (canale == "Rai 2") numerocanale = 2;
+                                                    else if (canale == "Rai 3") numerocanale = 3;
+                                                    else if (canale == "Rete 4") numerocanale = 4;
+                                                    else if (canale == "Canale 5") numerocanale = 5;
+                                                    else if (canale == "Italia 1") numerocanale = 6;
+                                                    else numerocanale = 10;
+                                                    if (numerocanale > 7)
                                                     {
                                                         // The pair written is, for example, "21:00 Film
                                                         // |||22:30" followed by "REC |||<matched
                                                         // line>!$!<following line>".
-                                                        string jushb = ora + " " + programma + "    |||" + finestra;
-                                                        string a56 = "";
-                                                        int refg = 0;
+                                                        string rigaprogramma = ora + " " + programma + "    |||" + fine;
+                                                        string rigarec = "";
+                                                        int indice = 0;
                                                         // This is a substring match over every line of
                                                         // listalettac, companion lines included, and the
                                                         // first line that contains the name wins. canale
-                                                        // then holds that whole line, and refg ends on the
+                                                        // then holds that whole line, and indice ends on the
                                                         // line after it.
-                                                        foreach (string br in listalettac)
+                                                        foreach (string linea in listalettac)
                                                         {
-                                                            if (br.IndexOf(canale) >= 0)
+                                                            if (linea.IndexOf(canale) >= 0)
                                                             {
-                                                                canale = br;
+                                                                canale = linea;
                                                                 break;
                                                             }
-                                                            refg++;
+                                                            indice++;
                                                         }
-                                                        refg++;
-                                                        a56 = "REC " + "|||" + canale + "!$!" + listalettac[refg];
-                                                        bool lfv = true;
+                                                        indice++;
+                                                        rigarec = "REC " + "|||" + canale + "!$!" + listalettac[indice];
+                                                        bool aggiungi = true;
                                                         try
                                                         {
-                                                            StreamReader sr = new StreamReader(Program.pr + "\\" + ghgj + "\\canaliagg.txt", true);
-                                                            string ckxer = sr.ReadToEnd();
+                                                            StreamReader sr = new StreamReader(Program.pr + "\\" + cartella + "\\canaliagg.txt", true);
+                                                            string contenuto = sr.ReadToEnd();
                                                             sr.Close();
                                                             // The append is skipped only when the file already
                                                             // contains both strings somewhere; they don't need
                                                             // to be adjacent. A missing file makes the reader
-                                                            // throw, which leaves lfv true, and the append below
+                                                            // throw, which leaves aggiungi true, and the append below
                                                             // then creates the file.
-                                                            if (ckxer.IndexOf(jushb) >= 0 && ckxer.IndexOf(a56) >= 0)
+                                                            if (contenuto.IndexOf(rigaprogramma) >= 0 && contenuto.IndexOf(rigarec) >= 0)
                                                             {
-                                                                lfv = false;
+                                                                aggiungi = false;
                                                             }
                                                         }
                                                         catch
                                                         {
                                                             //non aprendo vuol dire che non c'è
                                                         }
-                                                        if (lfv)
+                                                        if (aggiungi)
                                                         {
-                                                            StreamWriter sr = new StreamWriter(Program.pr + "\\" + ghgj + "\\canaliagg.txt", true);
-                                                            sr.WriteLine(jushb);
-                                                            sr.WriteLine(a56);
+                                                            StreamWriter sr = new StreamWriter(Program.pr + "\\" + cartella + "\\canaliagg.txt", true);
+                                                            sr.WriteLine(rigaprogramma);
+                                                            sr.WriteLine(rigarec);
                                                             sr.Close();
                                                         }
                                                     }
                                                     else 
                                                     {
-                                                        string lll = "";
-                                                        switch(qcan)
+                                                        string nomefile = "";
+                                                        switch(numerocanale)
                                                         {
                                                             case 1:
-                                                                lll = "\\rai1.txt";
+                                                                nomefile = "\\rai1.txt";
                                                                 break;
                                                             case 2:
-                                                                lll = "\\rai2.txt";
+                                                                nomefile = "\\rai2.txt";
                                                                 break;
                                                             case 3:
-                                                                lll = "\\rai3.txt";
+                                                                nomefile = "\\rai3.txt";
                                                                 break;
                                                             case 4:
-                                                                lll = "\\quattro.txt";
+                                                                nomefile = "\\quattro.txt";
                                                                 break;
                                                             case 5:
-                                                                lll = "\\cinque.txt";
+                                                                nomefile = "\\cinque.txt";
                                                                 break;
                                                             case 6:
-                                                                lll = "\\italia.txt";
+                                                                nomefile = "\\italia.txt";
                                                                 break;
                                                         }
-                                                        string jushb = ora + " " + programma + "    |||" + finestra;
+                                                        string rigaprogramma = ora + " " + programma + "    |||" + fine;
                                                         // For the six main channels the second line is just
                                                         // "REC ". The duplicate check therefore reduces to
                                                         // the time/title/end line being present alongside
                                                         // any REC line.
-                                                        string a56 = "REC ";
-                                                        bool lfv = true;
+                                                        string rigarec = "REC ";
+                                                        bool aggiungi = true;
                                                         try
                                                         {
-                                                            StreamReader sr = new StreamReader(Program.pr + "\\" + ghgj + lll);
-                                                            string ckxer = sr.ReadToEnd();
+                                                            StreamReader sr = new StreamReader(Program.pr + "\\" + cartella + nomefile);
+                                                            string contenuto = sr.ReadToEnd();
                                                             sr.Close();
-                                                            if (ckxer.IndexOf(jushb) >= 0 && ckxer.IndexOf(a56) >= 0)
+                                                            if (contenuto.IndexOf(rigaprogramma) >= 0 && contenuto.IndexOf(rigarec) >= 0)
                                                             {
-                                                                lfv = false;
+                                                                aggiungi = false;
                                                             }
                                                         }
                                                         catch
                                                         {
                                                             //non aprendo vuol dire che non c'è
                                                         }
-                                                        if (lfv)
+                                                        if (aggiungi)
                                                         {
-                                                            StreamWriter sr = new StreamWriter(Program.pr + "\\" + ghgj + lll, true);
-                                                            sr.WriteLine(jushb);
-                                                            sr.WriteLine(a56);
+                                                            StreamWriter sr = new StreamWriter(Program.pr + "\\" + cartella + nomefile, true);
+                                                            sr.WriteLine(rigaprogramma);
+                                                            sr.WriteLine(rigarec);
                                                             sr.Close();
                                                         }
                                                     }
                                                 }
                                                 catch 
                                                 {
-                                                    if (quanb < 100) letent = true;
-                                                    quanb++;
+                                                    if (tentativi < 100) riprova = true;
+                                                    tentativi++;
                                                     //problema scrittura di file
                                                 }
                                             }
