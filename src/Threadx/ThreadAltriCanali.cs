@@ -16,7 +16,7 @@ namespace ZeroItaTV.Threadx
         RecTv mio;
         ManageCanali mio2;
         bool rec = true;
-        bool jtnnandanti = false;
+        bool solojustin = false;
         public ThreadAltriCanali(RecTv m)
         {
             mio = m;
@@ -1067,7 +1067,7 @@ namespace ZeroItaTV.Threadx
                 link = "http://www.youtube.com/" + str.Substring(0, str.IndexOf("\""));
                 str = str.Substring(str.IndexOf("title=") + 7);
                 titolo = str.Substring(0, str.IndexOf("\""));
-                bool istreviso = true;
+                bool nonescluso = true;
                 try
                 {
                     StreamReader sr = new StreamReader(Program.pr + "\\escludi.txt");
@@ -1083,14 +1083,14 @@ namespace ZeroItaTV.Threadx
                     foreach (string s in quotevr)
                     {
                         if (s == link)
-                            istreviso = false;
+                            nonescluso = false;
                     }
                 }
                 catch (Exception) { }
                 if (titolo.ToLower().IndexOf("live") >= 0 || titolo.ToLower().IndexOf("intervista") >= 0 ||
                     titolo.ToLower().IndexOf("interviste") >= 0 || titolo.ToLower().IndexOf("interview") >= 0 ||
                     titolo.ToLower().IndexOf("concerto") >= 0 || titolo.ToLower().IndexOf("concert") >= 0 ||
-                    titolo.ToLower().IndexOf("tour") >= 0 || titolo.ToLower().IndexOf("cover") >= 0 || !istreviso)
+                    titolo.ToLower().IndexOf("tour") >= 0 || titolo.ToLower().IndexOf("cover") >= 0 || !nonescluso)
                 {
                     if (i >= 20) indietro = true;
                     if (indietro) i--;
@@ -1548,8 +1548,8 @@ namespace ZeroItaTV.Threadx
                     {
                         WebRequest wreq = WebRequest.Create(url);
                         WebResponse myWebResponse = wreq.GetResponse();
-                        Stream objStreammm = myWebResponse.GetResponseStream();
-                        StreamReader myStreamReader = new StreamReader(objStreammm);
+                        Stream objStream = myWebResponse.GetResponseStream();
+                        StreamReader myStreamReader = new StreamReader(objStream);
                         content = myStreamReader.ReadToEnd();
                         myStreamReader.Close();
                     }
@@ -1585,7 +1585,7 @@ namespace ZeroItaTV.Threadx
         {
             try
             {
-                Random ffs = new Random((int)DateTime.Now.Ticks);
+                Random casuale = new Random((int)DateTime.Now.Ticks);
                 List<string> valori = new List<string>();
                 string val = "";
                 if (mio2.tubnormale)
@@ -1641,7 +1641,7 @@ namespace ZeroItaTV.Threadx
                                 ricerca = ricerca.Replace(" ", "+");
                                 int pag = 1;
                                 if (scelta == 0)
-                                    pag = ffs.Next(3) + 1;
+                                    pag = casuale.Next(3) + 1;
                                 string url = "";
                                 if (pag == 1)
                                     url = "http://it.youtube.com/results?search_query=" + ricerca + "&search_type=&aq=f";
@@ -1659,7 +1659,7 @@ namespace ZeroItaTV.Threadx
                                 if (des > 20) des = 20;
                                 int i = 0;
                                 if (scelta == 0)
-                                    i = ffs.Next(des);
+                                    i = casuale.Next(des);
                                 int le;
                                 final = trovastringaricercavideo(i, content, out le, out nn);
                             }
@@ -1865,7 +1865,7 @@ namespace ZeroItaTV.Threadx
         {
             try
             {
-                if (jtnnandanti)
+                if (solojustin)
                 {
                     mio2.progressBar2.PerformStep();
                 }
@@ -1904,14 +1904,14 @@ namespace ZeroItaTV.Threadx
                 }
                 else
                 {
-                    if (jtnnandanti)
+                    if (solojustin)
                     {
                         mio2.listBox2.Items.Add("*** " + nomecanale + " ***");
                         mio2.listBox2.Items.Add("Canale Rimosso da Justin");
                         mio2.listBox2.Items.Add("");
                     }
                 }
-                if (jtnnandanti)
+                if (solojustin)
                 {
                     mio2.progressBar2.Value = mio2.progressBar2.Maximum;
                 }
@@ -1920,7 +1920,7 @@ namespace ZeroItaTV.Threadx
         }
         public void faipartireprogrammazionejustin()
         {
-            jtnnandanti = true;
+            solojustin = true;
             vailinkjustin(mio2.urlpal, mio2.canaleguardare);
         }
         public void vaiemostraprogrammitv()

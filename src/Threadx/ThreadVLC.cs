@@ -10,14 +10,14 @@ namespace ZeroItaTV.Threadx
 		{
 			mio = m;
 		}
-		void vlctrova(string xx)
+		void vlctrova(string cartella)
 		{
 			// A folder that cannot be read throws and is skipped silently, ending the search of
 			// that branch.
 			try {
 				string temp;
 				FileInfo inf;
-				string[] files = System.IO.Directory.GetFiles(xx);
+				string[] files = System.IO.Directory.GetFiles(cartella);
 				for(int i=0;i< files.Length;i++) {
 					temp = files[i];
 					inf = new FileInfo(temp);
@@ -29,7 +29,7 @@ namespace ZeroItaTV.Threadx
 					}
 				}
 				if (!trovato) {
-					string[] dirz = System.IO.Directory.GetDirectories(xx);
+					string[] dirz = System.IO.Directory.GetDirectories(cartella);
 					for (int i = 0; i < dirz.Length; i++) {
 						temp = dirz[i];
 						// The test runs on the full path, so once a folder matches, every folder
