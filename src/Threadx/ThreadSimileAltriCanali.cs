@@ -820,29 +820,28 @@ namespace ZeroItaTV.Threadx
                         // reader detect the encoding from a byte order mark. A missing file leaves
                         // the list empty, so nothing matches.
                         StreamReader sr = new StreamReader(Program.pr + "\\extraspecialtv", true);
-                        string cf = "";
-                        while ((cf = sr.ReadLine()) != null)
+                        string linea = "";
+                        while ((linea = sr.ReadLine()) != null)
                         {
-                            extra.Add(cf);
+                            extra.Add(linea);
                         }
                         sr.Close();
                     }
                     catch
                     {
                     }
-                    foreach (string cf in listaparziale)
+                    foreach (string riga in listaparziale)
                     {
-                        string lu = cf;
                         // Matching is case-insensitive and uses only the text after the channel
                         // prefix. An empty keyword line matches every entry, since IndexOf of an
                         // empty string is 0. A line that matches several keywords is added once
                         // per keyword.
-                        if (lu.IndexOf("   ") >= 0)
+                        if (riga.IndexOf("   ") >= 0)
                         {
-                            string luj = lu.Substring(lu.IndexOf("   ") + 3);
-                            foreach (string cc in extra)
+                            string testo = riga.Substring(riga.IndexOf("   ") + 3);
+                            foreach (string parola in extra)
                             {
-                                if (luj.ToLowerInvariant().IndexOf(cc.ToLowerInvariant()) >= 0) extra2.Add(lu);
+                                if (testo.ToLowerInvariant().IndexOf(parola.ToLowerInvariant()) >= 0) extra2.Add(riga);
                             }
                         }
                     }
@@ -861,15 +860,14 @@ namespace ZeroItaTV.Threadx
                         kc.Text = "OGGI IN TV (SOLO QUELLO CHE PREFERISCI)";
                         kc.button1.Visible = false;
                         kc.button3.Visible = false;
-                        foreach (string cf in extra2)
+                        foreach (string riga in extra2)
                         {
-                            string lu = cf;
-                            bool fv = false;
+                            bool presente = false;
                             foreach (object x in kc.listBox1.Items)
                             {
-                                if (x.ToString() == lu) fv = true;
+                                if (x.ToString() == riga) presente = true;
                             }
-                            if (!fv) kc.listBox1.Items.Add(lu);
+                            if (!presente) kc.listBox1.Items.Add(riga);
                         }
                         if (kc.listBox1.Items.Count == 0) kc.listBox1.Items.Add("Nessun Risultato ottenuto");
                         kc.ShowDialog();
@@ -1079,10 +1077,10 @@ namespace ZeroItaTV.Threadx
                         try
                         {
                             StreamReader sr = new StreamReader(Program.pr + "\\extraspecialtv", true);
-                            string cf = "";
-                            while ((cf = sr.ReadLine()) != null)
+                            string linea = "";
+                            while ((linea = sr.ReadLine()) != null)
                             {
-                                extra.Add(cf);
+                                extra.Add(linea);
                             }
                             sr.Close();
                         }
@@ -1092,10 +1090,10 @@ namespace ZeroItaTV.Threadx
                         try
                         {
                             StreamReader sr = new StreamReader(Program.pr + "\\extraspecialtvreg", true);
-                            string cf = "";
-                            while ((cf = sr.ReadLine()) != null)
+                            string linea = "";
+                            while ((linea = sr.ReadLine()) != null)
                             {
-                                extra3.Add(cf);
+                                extra3.Add(linea);
                             }
                             sr.Close();
                         }
@@ -1105,38 +1103,35 @@ namespace ZeroItaTV.Threadx
                         // Matching starts at the arrow, so only the now and next lines are tested,
                         // and the channel name and labels never match. Header and blank lines have
                         // no arrow and are skipped.
-                        foreach (string cf in listarisultatiperora)
+                        foreach (string riga in listarisultatiperora)
                         {
-                            string lu = cf;
-                            if (lu.IndexOf("-->") >= 0)
+                            if (riga.IndexOf("-->") >= 0)
                             {
-                                string luj = lu.Substring(lu.IndexOf("-->"));
-                                foreach (string cc in extra3)
+                                string testo = riga.Substring(riga.IndexOf("-->"));
+                                foreach (string parola in extra3)
                                 {
-                                    if (luj.ToLowerInvariant().IndexOf(cc.ToLowerInvariant()) >= 0) extra4.Add(lu);
+                                    if (testo.ToLowerInvariant().IndexOf(parola.ToLowerInvariant()) >= 0) extra4.Add(riga);
                                 }
                             }
                         }
                         extra3.Clear();
                         if (extra4.Count > 0)
                         {
-                            foreach (string cf in extra4)
+                            foreach (string riga in extra4)
                             {
-                                string lu = cf;
-                                bool fv = true;
+                                bool nuovo = true;
                                 DateTime cr = DateTime.Now;
-                                foreach (string cc in extra5)
+                                foreach (string avviso in extra5)
                                 {
-                                    string vk = cr.Day.ToString() + "//" + cr.Month.ToString() + "//" + cr.Year.ToString() + " " + lu;
-                                    if (vk == cc) fv = false;
+                                    string chiave = cr.Day.ToString() + "//" + cr.Month.ToString() + "//" + cr.Year.ToString() + " " + riga;
+                                    if (chiave == avviso) nuovo = false;
                                 }
-                                if (fv) extra3.Add(lu);
+                                if (nuovo) extra3.Add(riga);
                             }
                             if (extra3.Count > 0)
                             {
-                                foreach (string cf in extra3)
+                                foreach (string riga in extra3)
                                 {
-                                    string lu = cf;
                                     bool riprova=true;
                                     int tentativi=0;
                                     // Any exception in the write block below sets riprova, so the
@@ -1154,9 +1149,9 @@ namespace ZeroItaTV.Threadx
                                             // fine "22:30" and programma "Film". The title is
                                             // taken after the " : " that follows the end, so a
                                             // title containing ":" is kept whole.
-                                            string canale = lu;
+                                            string canale = riga;
                                             canale = canale.Substring(0, canale.IndexOf("   "));
-                                            string ora = lu;
+                                            string ora = riga;
                                             ora = ora.Substring(ora.IndexOf("   ") + 3);
                                             if (ora.IndexOf("-->") >= 0) ora = ora.Substring(ora.IndexOf("-->") + 3);
                                             string fine = ora.Substring(ora.IndexOf("-") + 2);
@@ -1331,21 +1326,20 @@ namespace ZeroItaTV.Threadx
                                         }
                                         catch
                                         {
-                                            //problema di trasformazione di lu
+                                            //problema di trasformazione di riga
                                         }
                                     }
                                 }
                             }
                         }
-                        foreach (string cf in listarisultatiperora)
+                        foreach (string riga in listarisultatiperora)
                         {
-                            string lu = cf;
-                            if (lu.IndexOf("-->") >= 0)
+                            if (riga.IndexOf("-->") >= 0)
                             {
-                                string luj = lu.Substring(lu.IndexOf("-->"));
-                                foreach (string cc in extra)
+                                string testo = riga.Substring(riga.IndexOf("-->"));
+                                foreach (string parola in extra)
                                 {
-                                    if (luj.ToLowerInvariant().IndexOf(cc.ToLowerInvariant()) >= 0) extra2.Add(lu);
+                                    if (testo.ToLowerInvariant().IndexOf(parola.ToLowerInvariant()) >= 0) extra2.Add(riga);
                                 }
                             }
                         }
@@ -1359,37 +1353,35 @@ namespace ZeroItaTV.Threadx
                                 // a space and the line. Day 5, month 3 gives "5//3//", the year, a
                                 // space and the line. A missing file suppresses nothing.
                                 StreamReader sr = new StreamReader(Program.pr + "\\avvisioggi");
-                                string cf = "";
-                                while ((cf = sr.ReadLine()) != null)
+                                string linea = "";
+                                while ((linea = sr.ReadLine()) != null)
                                 {
-                                    extra5.Add(cf);
+                                    extra5.Add(linea);
                                 }
                                 sr.Close();
                             }
                             catch
                             {
                             }
-                            foreach (string cf in extra2)
+                            foreach (string riga in extra2)
                             {
-                                string lu = cf;
-                                bool fv = true;
+                                bool nuovo = true;
                                 DateTime cr = DateTime.Now;
-                                foreach (string cc in extra5)
+                                foreach (string avviso in extra5)
                                 {
-                                    string vk = cr.Day.ToString() + "//" + cr.Month.ToString() + "//" + cr.Year.ToString() + " " + lu;
-                                    if (vk == cc) fv = false;
+                                    string chiave = cr.Day.ToString() + "//" + cr.Month.ToString() + "//" + cr.Year.ToString() + " " + riga;
+                                    if (chiave == avviso) nuovo = false;
                                 }
-                                if (fv) extra.Add(lu);
+                                if (nuovo) extra.Add(riga);
                             }
                             if (extra.Count > 0)
                             {
                                 // ShowDialog blocks this loop until the user closes the dialog, so
                                 // the wait below starts only afterwards.
                                 RICORDA r = new RICORDA();
-                                foreach (string cf in extra)
+                                foreach (string riga in extra)
                                 {
-                                    string lu = cf;
-                                    r.listBox1.Items.Add(lu);
+                                    r.listBox1.Items.Add(riga);
                                 }
                                 if (r.listBox1.Items.Count > 0) r.ShowDialog();
                             }
