@@ -158,8 +158,6 @@ namespace ZeroItaTV.Threadx
                 }
 
 
-
-
                 while (content.IndexOf("<span style=\"background-color:#dedede;color:black;\">") >= 0)
                 {
                     content = content.Substring(content.IndexOf("<span style=\"background-color:#dedede;color:black;\">") + 1);
